@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace AS
+{
+    /// <summary>
+    /// Loading screen with no behaviour beyond the base menu group.
+    /// </summary>
+    public class Menu_Loading : MenuGroup
+    {
+        public override void Open(params object[] parameters)
+        {
+            base.Open(parameters);
+        }
+    }
+}
