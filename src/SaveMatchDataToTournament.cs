@@ -32,7 +32,7 @@ public class SaveMatchDataToTournament : MonoBehaviour
         }
         else if (PlayerData.currentTournamentType == PlayerData.TournamentType.Sequence && SeqData.sequence != null)
         {
-            if (MatchData.match.outcome == Match.Outcome.Victory)
+            if (MatchData.match.outcome == Match.MatchOutcome.Chasing)
             {
                 StarredMatch sm = SeqData.sequence.GetCurrentMatch();
                 foreach (StarGoal sg in sm.goals)

@@ -160,7 +160,7 @@ namespace AS{
             // otherwise goes home.
             if(TournamentData.saveData != null && !(TournamentData.saveData.GetCurrentMatch() == null) && TournamentData.saveData.GetCurrentMatch().isMatchComplete)
             {
-                CampaignMatch match = TournamentData.saveData.GetCurrentMatch();
+                Match match = TournamentData.saveData.GetCurrentMatch();
                 AfterMatchComplete(match);
             }
             else

@@ -94,7 +94,7 @@ namespace AS
             backgroundTeamLogo.Setup(CC.Campaign.GetTeam());
 
             // Displayed season and match numbers are zero-based values plus one.
-            nodeCampaign.Set("CAMPAIGN", "Season " + (CC.Campaign.season + 1), () => { MenuSystemController.Instance.GoToCampaign(false); }, null, autoFill: true, fillAmount: CC.Campaign.GetCurrentSeasonProgress());
+            nodeCampaign.Set("CAMPAIGN", "Season " + (CC.Campaign.season + 1), () => { MenuSystemController.Instance.GoToCampaign(false); }, null, showProgressBar: true, progress: CC.Campaign.GetCurrentSeasonProgress());
             nodeSquad.Set("MY SQUAD", string.Empty, () => { MenuSystemController.Instance.GoToSquad(); });
             nodeFreeAgents.Set("FREE AGENTS", string.Empty, () => { MenuSystemController.Instance.GoToFreeAgents(); });
             nodeDailyChallenge.Set("DAILY CHALLENGE", string.Empty, () => { MenuSystemController.Instance.GoToDailyChallenge(); });

@@ -35,18 +35,18 @@ namespace AS
             //ADS PACK
             DateTime timeLastAds = CC.career.GetNextAdGoldPackTime();
 
-            UI_GoldPackButton.OnPackOpen openAdPack = OpenAdsGoldPack;
+            Action openAdPack = OpenAdsGoldPack;
             // The third argument is true only for the ad-funded pack.
             btnPackAds.Setup(CC.career.GetAdsGoldPackAmount(),
                 timeLastAds,
                true, openAdPack);
 
-            UI_GoldPackButton.OnPackOpen openFreePack = OpenFreeGoldPack;
+            Action openFreePack = OpenFreeGoldPack;
             btnPackFree.Setup(CC.career.GetFreeGoldPackAmount(),
                 timeLastFree,
                false, openFreePack);
 
-            UI_GoldPackButton.OnPackOpen openPremiumPack = OpenPremiumGoldPack;
+            Action openPremiumPack = OpenPremiumGoldPack;
             btnPackPremium.Setup(CC.career.GetPremiumGoldPackAmount(),
                 timeLastPremium,
                 false, openPremiumPack);

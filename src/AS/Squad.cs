@@ -45,7 +45,7 @@ namespace AS {
 
 		void AddCard(Card c) {
 			switch (c.type) {
-			case Card.CardType.Player:
+			case Card.CardType.Cricketer:
 				AddPlayer (c.id);
 				break;
 			}

@@ -8,13 +8,6 @@ namespace DataTypes
     {
 
         /// <summary>
-        /// This is the backing store for every member. It must be assigned before any member is
-        /// used, because each one reads it directly and none checks it for null. Its order also
-        /// fixes which record each named accessor returns.
-        /// </summary>
-        private Cricketer[] _rows;
-
-        /// <summary>
         /// The enumerator receives this sheet rather than a copy of the rows. Because the interface
         /// is the non-generic IEnumerable, foreach yields object. Writing foreach (Cricketer c in
         /// sheet) inserts the cast to Cricketer automatically.

@@ -3,13 +3,6 @@ namespace DataTypes
 	public partial class SheetCricketer : System.Collections.IEnumerable
 	{
 		/// <summary>
-		/// Every named accessor and the enumerator read this array directly, with no null or bounds
-		/// check. A null array throws NullReferenceException. An array shorter than 667 rows throws
-		/// IndexOutOfRangeException from any accessor whose position lies past its end.
-		/// </summary>
-		private Cricketer[] _rows;
-
-		/// <summary>
 		/// Each accessor is bound to a fixed row position, not looked up by name, so row order is
 		/// part of the contract. Inserting or removing a row before position 366 silently moves
 		/// every accessor here onto a different cricketer, with no error. The positions run without

@@ -23,7 +23,7 @@ namespace UnityEngine
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly Dictionary<(Type, string, int), MethodInfo> messages = new Dictionary<(Type, string, int), MethodInfo>();
         static HashSet<KeyCode> keysPending = new HashSet<KeyCode>();
-        static int frameCount, building;
+        static int frameCount, building, loading;
         static bool inFrame;
         static string pendingScene;
         static string dataPath, wwwMap, deviceId;
@@ -77,10 +77,10 @@ namespace UnityEngine
             if (i >= 0) scenes[i] = (name, build); else scenes.Add((name, build));
         }
 
-        /// <summary>Loads a scene at the end of the current frame, or at once outside a frame.</summary>
+        /// <summary>Loads a scene at the end of the current frame (the next one while a scene is being built), or at once outside a frame.</summary>
         public static void LoadScene(string name)
         {
-            if (inFrame) pendingScene = name; else DoLoad(name);
+            if (inFrame || loading > 0) pendingScene = name; else DoLoad(name);
         }
 
         internal static void LoadScene(int index) { LoadScene(index >= 0 && index < scenes.Count ? scenes[index].name : "#" + index); }
@@ -91,10 +91,11 @@ namespace UnityEngine
             if (index < 0) { Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been registered"); return; }
             foreach (GameObject r in roots.ToArray()) if (!r.keepOnLoad) DestroyNow(r);
             SceneName = name; sceneIndex = index; levelLoadTime = time;
-            building++;
+            building++; loading++;
             try { scenes[index].build(); }
             finally { building--; }
-            foreach (GameObject r in roots.ToArray()) Refresh(r);
+            try { foreach (GameObject r in roots.ToArray()) Refresh(r); }
+            finally { loading--; }
         }
 
         /// <summary>Runs one frame: posted actions, keys, Start, Update, coroutines, end-of-frame resumptions, destroys, a pending scene load.</summary>

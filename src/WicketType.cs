@@ -1,0 +1,4 @@
+/// <summary>
+/// How a batter got out; NotOut while batting.
+/// </summary>
+public enum WicketType { NotOut, Bowled, Caught, LBW, RunOut, Stumped }
