@@ -17,6 +17,10 @@ public static partial class Scenes
     public static void Register()
     {
         Host.RegisterScene("Campaign", () => { shared.Clear(); BuildCampaign(); });
+        Host.RegisterScene("Menu", () => { shared.Clear(); BuildMenu(); });
+        Host.RegisterScene("Game", () => { shared.Clear(); BuildGame(); });
+        Host.RegisterScene("Champions", () => { shared.Clear(); BuildChampions(); });
+        Host.RegisterScene("Defeat", () => { shared.Clear(); BuildDefeat(); });
     }
 
     /// <summary>

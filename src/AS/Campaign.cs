@@ -140,8 +140,9 @@ namespace AS
 
         /// <summary>
         /// Match index (0 to 11) of a season, the same on every call as its chance is seeded by season and
-        /// index. Opponent, gold and overs rise through the season and from season to season; about one
-        /// match in three and the last of a season give player tokens, the last costs two tickets.
+        /// index. Opponent (60 to 73 in the first season, 3 more each season, 95 at most) and gold rise
+        /// through the season and from season to season, and so does the difficulty; about one match in
+        /// three gives a player token, the last of a season two, over 10 overs for two tickets.
         /// </summary>
         public CampaignMatch GetMatch(int season, int index)
         {

@@ -1,0 +1,4 @@
+public static partial class Scenes
+{
+    static void BuildCampaign() { }
+}

@@ -1,0 +1,53 @@
+using System.IO;
+using System.Reflection;
+using AS;
+using PlayFab;
+using UnityEngine;
+
+/// <summary>
+/// Starts each test on a new game: one save folder for the run (the global save path is worked out
+/// once), emptied, and the engine, the server and the game's statics as at a first start.
+/// </summary>
+public static class TestGame
+{
+    static TestGame()
+    {
+        Host.DataPath = Path.Combine(Path.GetTempPath(), "cricket-tests-" + System.Environment.ProcessId);
+        Scenes.Register();
+    }
+
+    /// <summary>
+    /// A first start: nothing saved, nothing loaded, server and ads reachable.
+    /// </summary>
+    public static void Fresh()
+    {
+        Host.Reset();
+        if (Directory.Exists(Host.DataPath)) Directory.Delete(Host.DataPath, true);
+        Directory.CreateDirectory(Host.DataPath);
+        Host.Reset(); // PlayerPrefs again, from the empty folder
+        Host.Seed(1);
+        PlayFabServer.Reset();
+        PlayFabServer.Offline = false;
+        Supersonic.NoVideoAvailable = false;
+        typeof(PlayFabController).GetField("isAuthenticated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        CC.career = null;
+        Campaign.currentMatch = null;
+        Campaign.finishedSeason = false;
+        Campaign.setTeams = false;
+        DailyChallengeSystem.currentMatch = null;
+        MasterList.teamDatabase = null;
+        SetupMasterTeamList.isSetup = false;
+        TournamentData.saveData = null;
+        MatchData.match = null;
+        PlayerData.SetupNewPlayerSave();
+    }
+
+    /// <summary>
+    /// Starts a scene as the host does and runs a second of frames.
+    /// </summary>
+    public static void Start(string scene)
+    {
+        Host.LoadScene(scene);
+        Host.Wait(1f);
+    }
+}
