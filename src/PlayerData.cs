@@ -97,8 +97,8 @@ public static class PlayerData
 
     /// <summary>
     /// Does nothing unless condition holds. Otherwise raises the achievement's completion in ach
-    /// (1 or more, e.g. 100, is complete; ach is null only while the first one is made) and calls back
-    /// with success. The Play console itself is not reachable, so nothing goes further.
+    /// (1 or more, e.g. 100, is complete; ach is null only while the first one is made) and reports
+    /// it to Google Play as a percentage (0.5 gives 50), which calls back with success.
     /// </summary>
     public static void SetAchievement(bool condition, string id, double completion, Action<bool> callback)
     {
@@ -106,7 +106,7 @@ public static class PlayerData
             return;
         if (ach != null)
             ach.SetAchievement(id, completion);
-        callback(true);
+        PlayGamesPlatform.Instance.ReportProgress(id, Math.Min(completion, 1) * 100, callback);
     }
 
     /// <summary>

@@ -20,6 +20,16 @@ namespace GooglePlayGames
             ReportedScores.Add(new PlayGamesScore(board, score, metadata));
             Host.Post(() => callback(true));
         }
+
+        /// <summary>Every achievement progress reported (id, progress), oldest first.</summary>
+        public static readonly List<KeyValuePair<string, double>> ReportedProgress = new List<KeyValuePair<string, double>>();
+
+        /// <summary>Keeps the progress; the callback gets success on the next frame.</summary>
+        public void ReportProgress(string achievementID, double progress, Action<bool> callback)
+        {
+            ReportedProgress.Add(new KeyValuePair<string, double>(achievementID, progress));
+            Host.Post(() => callback(true));
+        }
     }
 
     public class PlayGamesScore
