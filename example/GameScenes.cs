@@ -1,7 +1,348 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The scenes outside the campaign: "Menu" (tournament set-up, team choice, settings), "Game" (the
+/// match), "Champions" and "Defeat".
+/// </summary>
 public static partial class Scenes
 {
-    static void BuildMenu() { }
-    static void BuildGame() { }
-    static void BuildChampions() { }
-    static void BuildDefeat() { }
+    /// <summary>
+    /// The tournament the Menu scene offers: the shipped International teams in one group, then a
+    /// final of the top two.
+    /// </summary>
+    public const string TournamentName = "World T20";
+
+    /// <summary>
+    /// The teams of a league folder, one Team object a file (in the order of their IDs).
+    /// </summary>
+    static League LoadLeague(string name, Transform parent)
+    {
+        League league = new League { name = name };
+        string dir = Path.Combine(AppContext.BaseDirectory, "Data", "Teams", name);
+        foreach (string f in Directory.GetFiles(dir, "*.txt").OrderBy(f => int.Parse(Path.GetFileName(f).Split('_')[0])))
+        {
+            Team t = Make<Team>(Path.GetFileNameWithoutExtension(f), parent);
+            t.teamDataFile = new TextAsset(File.ReadAllText(f));
+            league.teams.Add(t);
+        }
+        return league;
+    }
+
+    /// <summary>
+    /// The team data and master list, kept across scenes: built once a run (both leagues); a list
+    /// that is in already (the campaign's) is reused and given the International league.
+    /// </summary>
+    static MasterTeamList TeamList(Transform parent)
+    {
+        MasterTeamList list = MasterList.masterList;
+        if (!list)
+        {
+            list = Make<MasterTeamList>("MasterList");
+            UnityEngine.Object.DontDestroyOnLoad(list.gameObject);
+            list.leagues.Add(LoadLeague("International", list.transform));
+            list.leagues.Add(LoadLeague("Campaign", list.transform));
+            Make<SetupMasterTeamList>("SetupMasterTeamList", parent).masterList = list;
+            Make<TeamsData>("TeamsData", parent);
+            list.gameObject.SetActive(true);
+        }
+        else if (list.GetLeagueFromName("International") == null)
+        {
+            League league = LoadLeague("International", list.transform);
+            list.leagues.Add(league);
+            foreach (Team t in league.teams)
+            {
+                t.Load(false);
+                MasterList.teamDatabase[t.info.ID] = t;
+            }
+        }
+        return list;
+    }
+
+    static Button Btn(string name, Transform parent, params UnityEngine.Events.UnityAction[] clicks)
+    {
+        Button b = Make<Button>(name, parent);
+        b.gameObject.AddComponent<Image>();
+        foreach (var a in clicks) b.onClick.AddListener(a);
+        return b;
+    }
+
+    static Text Label(string name, Transform parent, string text = "")
+    {
+        Text t = Make<Text>(name, parent);
+        t.text = text;
+        return t;
+    }
+
+    static OnClickGoScene GoScene(string name, Transform parent, string scene)
+    {
+        OnClickGoScene go = Make<OnClickGoScene>(name, parent);
+        go.sceneName = scene;
+        go.gameObject.AddComponent<Image>();
+        go.gameObject.AddComponent<Button>().onClick.AddListener(go.Trigger);
+        return go;
+    }
+
+    /// <summary>
+    /// Shows the two sides of the match and its state (the match itself is played elsewhere).
+    /// </summary>
+    public class MatchBoard : MonoBehaviour
+    {
+        public SetTeamsForMatch teams;
+        public Text text;
+
+        void Update()
+        {
+            Match m = MatchData.match ?? (TournamentData.saveData == null ? null : TournamentData.saveData.GetCurrentMatch());
+            text.text = teams.chasing + " vs " + teams.defending + (m != null && m.isMatchComplete ? " - " + (m.outcome == Match.MatchOutcome.Chasing ? m.chasing : m.defending) + " won" : "");
+        }
+    }
+
+    static void BuildGame()
+    {
+        string back = MatchData.match != null && MatchData.match.tournamentName == "Campaign" ? "Campaign" : "Menu";
+        GameObject root = new GameObject("Game");
+        root.SetActive(false);
+        Transform r = root.transform;
+        MasterTeamList list = TeamList(r);
+
+        SetTeamsForMatch teams = Share(Make<SetTeamsForMatch>("Teams", r));
+        teams.importPool = list.GetLeagueFromName("International").teams.ToList();
+        TournamentStub stub = Share(Make<TournamentStub>("Tournament", r));
+        stub.pool.name = TournamentName;
+        SetTeamsFromTournament fromTournament = Make<SetTeamsFromTournament>("SetTeamsFromTournament", r);
+        fromTournament.stub = stub;
+
+        MeshRenderer board = Make<MeshRenderer>("Scoreboard", r);
+        SetScoreboardImage boardImage = board.gameObject.AddComponent<SetScoreboardImage>();
+        boardImage.scoreboardMaterials = new[] {
+            new ScoreboardMaterial { tournamentName = "Campaign", material = new Material { name = "Scoreboard_Campaign" } },
+            new ScoreboardMaterial { tournamentName = TournamentName, material = new Material { name = "Scoreboard_WorldT20" } },
+            new ScoreboardMaterial { tournamentName = string.Empty, material = new Material { name = "Scoreboard" } } };
+
+        Transform canvas = new GameObject("Canvas").transform;
+        canvas.SetParent(r);
+        MatchBoard info = Make<MatchBoard>("Match", canvas);
+        info.teams = teams;
+
+        Transform setup = new GameObject("Setup").transform;
+        setup.SetParent(canvas);
+        SetMatchDifficulty difficulty = Make<SetMatchDifficulty>("Difficulty", setup);
+        difficulty.starsDisplay = new Image[0];
+        difficulty.gameObject.AddComponent<Image>();
+        difficulty.gameObject.AddComponent<Button>().onClick.AddListener(difficulty.Toggle);
+        SetMatchOvers overs = Make<SetMatchOvers>("Overs", setup);
+        overs.gameObject.AddComponent<Image>();
+        overs.gameObject.AddComponent<Button>().onClick.AddListener(overs.Toggle);
+
+        // The innings break: the interstitial rules, then the match scene again for the chase.
+        GameObject innings = GoScene("FirstInnings", setup, "Game").gameObject;
+        innings.GetComponent<Button>().onClick.RemoveAllListeners();
+        AdAfterFirstInning adInnings = innings.AddComponent<AdAfterFirstInning>();
+        innings.GetComponent<Button>().onClick.AddListener(adInnings.Trigger);
+
+        Transform result = new GameObject("Result").transform;
+        result.gameObject.SetActive(false);
+        result.SetParent(canvas);
+        SaveMatchDataToTournament save = Make<SaveMatchDataToTournament>("SaveMatch", r);
+        save.scorecard = Make<ScorecardListBatting>("Scorecard", result);
+        save.scorecard.rows = Enumerable.Range(1, 11).Select(i => Label("Row" + i, save.scorecard.transform)).ToArray();
+        save.scorecard.total = Label("Total", save.scorecard.transform);
+
+        XPAchievementListDisplay xpList = Make<XPAchievementListDisplay>("XPList", result);
+        xpList.templateText = Make<Image>("Entry", xpList.transform);
+        Label("Reason", xpList.templateText.transform);
+        Label("Amount", xpList.templateText.transform);
+        xpList.showBothXPandCR = true;
+        xpList.showAfterComplete = new GameObject[0];
+        XPAchievementListDisplay crTotal = Make<XPAchievementListDisplay>("CREarned", result);
+        crTotal.onlyTotalOfLastMatch = true;
+        crTotal.getCRInstead = true;
+        crTotal.prefix = "+";
+        crTotal.showAfterComplete = new GameObject[0];
+
+        WatchAdEarnCredit ad25 = Make<WatchAdEarnCredit>("WatchAd25", result);
+        ad25.gameObject.AddComponent<Button>().onClick.AddListener(ad25.Trigger25);
+        ad25.crValueText = null;
+        ad25.noAdsLeft.transform.SetParent(result);
+        ad25.rewardCompleteGameObject.transform.SetParent(result);
+        ad25.rewardCompleteGameObject.name = "Reward25";
+        ad25.rewardCompleteGameObject.SetActive(false);
+        WatchAdEarnCredit adDouble = Make<WatchAdEarnCredit>("WatchAdDoubleCR", result);
+        adDouble.gameObject.AddComponent<Button>().onClick.AddListener(adDouble.TriggerDoubleCR);
+        adDouble.noAdsLeft.SetActive(false);
+        adDouble.rewardCompleteGameObject.SetActive(false);
+        ad25.noAdsLeft.SetActive(false);
+
+        WatchCrossPromo promo = Make<WatchCrossPromo>("CrossPromo", canvas);
+        promo.adsURL = "http://crosspromo.local/list.txt";
+        promo.gameObject.AddComponent<Button>().onClick.AddListener(promo.GoToAd);
+        GoScene("Continue", result, back);
+
+        Btn("Play", setup, () => MatchData.match.AutoplayMatch());
+        Btn("WinMatch", setup, fromTournament.WinMatch);
+        Btn("Finish", setup, save.Trigger, () => { setup.gameObject.SetActive(false); result.gameObject.SetActive(true); },
+            Make<WatchAdEarnCredit>("PostGameAd", r).TriggerPostGameAd, () => promo.Show());
+        root.SetActive(true);
+        promo.StartCoroutine(promo.DownloadAdsSettings(true));
+    }
+
+    /// <summary>
+    /// Picks the saved tournament of the stub (once the save is loaded), or a new one.
+    /// </summary>
+    public class TournamentSelect : MonoBehaviour
+    {
+        public TournamentStub stub;
+
+        void Awake()
+        {
+            PlayerData.currentTournamentType = PlayerData.TournamentType.Tournament;
+            TournamentData.saveData = PlayerData.currentTournaments.Find(t => t.tournament.name == stub.pool.name) ?? new TournamentSaveData();
+        }
+    }
+
+    static bool Locked(int id)
+    {
+        return MasterList.GetTeam(id).info.cost > 0 && !PlayerData.purchasedTeams.Contains(id) && !PlayerData.unlockedTeams.Contains(id);
+    }
+
+    static Superbar Dialog(Transform parent)
+    {
+        Superbar bar = Share(Make<Superbar>("Superbar", parent));
+        bar.heading.transform.SetParent(bar.dialogueBox.transform);
+        bar.message.transform.SetParent(bar.dialogueBox.transform);
+        Btn("Close", bar.dialogueBox.transform, bar.CloseDialogueBox);
+        bar.dialogueBox.SetActive(false);
+        return bar;
+    }
+
+    static void Setting(Transform parent, string name, string key, Action apply = null, int[] options = null)
+    {
+        Text label = null;
+        Action show = () => label.text = name + ": " + (options == null ? (SettingsOptions.IsSettingActive(key) ? "ON" : "OFF") : SettingsOptions.GetSettingValue(key, options[0]).ToString());
+        label = Label("Value", Btn(name, parent, () =>
+        {
+            if (options == null) SettingsOptions.ToggleSettingValue(key);
+            else SettingsOptions.ToggleSettingValue(key, options);
+            if (apply != null) apply();
+            show();
+        }).transform);
+        show();
+    }
+
+    static void BuildMenu()
+    {
+        GameObject root = new GameObject("Menu");
+        root.SetActive(false);
+        Transform r = root.transform;
+        if (!SCAdvertisement.Instance)
+        {
+            SCAdvertisement ads = Make<SCAdvertisement>("Ads");
+            UnityEngine.Object.DontDestroyOnLoad(ads.gameObject);
+            ads.gameObject.SetActive(true);
+        }
+        Share(SCAdvertisement.Instance);
+        SetupPlayerData data = Make<SetupPlayerData>("PlayerData", r);
+        data.superbar = Dialog(r);
+        MasterTeamList list = TeamList(r);
+        Make<UnityAnalyticsIntegration>("Analytics", r);
+        GameObject mute = Make<SetMute>("Mute", r).gameObject;
+
+        TournamentStub stub = Share(Make<TournamentStub>("Tournament", r));
+        stub.pool = new TournamentPool { name = TournamentName, qualifiersFromGroup = 2, chooseTeamsFromNextMatchOnly = true };
+        stub.pool.groups.Add(new Group { name = "Group A", teamIDs = { 1, 2, 3, 4 } });
+        stub.pool.groups.Add(new Group { name = "Final" });
+        Make<TournamentSelect>("TournamentSelect", r).stub = stub;
+        SetTeamsFromTournament fromTournament = Make<SetTeamsFromTournament>("SetTeamsFromTournament", r);
+        fromTournament.stub = stub;
+
+        Transform canvas = new GameObject("Canvas").transform;
+        canvas.SetParent(r);
+        Share<SetTeamsForMatch>(null);
+        ChoosePlayerTeam choose = Share(Make<ChoosePlayerTeam>("ChooseTeam", canvas));
+        choose.stub = stub;
+        SetTeamsChange change = Make<SetTeamsChange>("ChangeTeam", canvas);
+        change.choosePlayerTeam = choose;
+        foreach (Component c in new Component[] { change.overlayTeamCost, change.overlayTeamHeading, change.overlayTeamImage, change.overlayPlayerCash })
+            c.transform.SetParent(change.OverlayBuyTeam.transform);
+        Btn("Buy", change.OverlayBuyTeam.transform, change.CompleteUnlockTeam);
+        Btn("Cancel", change.OverlayBuyTeam.transform, change.CancelUnlockTeam);
+        change.OverlayBuyTeam.SetActive(false);
+        Btn("Next", change.transform, change.Trigger);
+        foreach (Team t in list.GetLeagueFromName("International").teams)
+        {
+            int id = int.Parse(t.name.Split('_')[0]);
+            Label("Name", Btn("Team" + id, change.transform, () => { if (Locked(id)) change.TryUnlockTeam(id); else change.SetChosenTeam(id); }).transform, t.name.Split('_')[1]);
+        }
+
+        SetTournamentDifficulty difficulty = Make<SetTournamentDifficulty>("Difficulty", canvas);
+        difficulty.tournamentSetup = choose;
+        difficulty.starsDisplay = new Image[0];
+        difficulty.gameObject.AddComponent<Button>().onClick.AddListener(difficulty.Toggle);
+        SetTournamentOvers overs = Make<SetTournamentOvers>("Overs", canvas);
+        overs.tournamentSetup = choose;
+        overs.gameObject.AddComponent<Button>().onClick.AddListener(overs.Toggle);
+        Btn("Start", canvas, fromTournament.Trigger, () => UnityEngine.SceneManagement.SceneManager.LoadScene("Game"));
+        Btn("Continue", canvas, () => UnityEngine.SceneManagement.SceneManager.LoadScene("Game"))
+            .gameObject.SetActive(TournamentData.saveData != null && PlayerData.currentTournaments.Exists(t => t.tournament.name == TournamentName && !t.tournament.tournamentComplete));
+        Make<ShowHideGooglePlayGames>("GooglePlayGames", canvas);
+        GoScene("Campaign", canvas, "Campaign").gameObject.AddComponent<HideIfDorvoniasNotPlayed>();
+
+        Transform settings = new GameObject("Settings").transform;
+        settings.SetParent(canvas);
+        SettingsGraphics graphics = Make<SettingsGraphics>("Graphics", settings);
+        Setting(settings, "Bloom", "VFX_Bloom", graphics.ToggleVFX_Bloom);
+        Setting(settings, "AA", "VFX_AA", graphics.ToggleVFX_AA);
+        Setting(settings, "ColorCorrection", "VFX_ColorCorrection", graphics.ToggleVFX_ColorCorrection);
+        Setting(settings, "ContrastEnhance", "VFX_ContrastEnhance", graphics.ToggleVFX_ContrastEnhance);
+        Setting(settings, "Mute", "muteAll", () => mute.AddComponent<SetMute>());
+        Setting(settings, "Quality", "quality", null, new[] { 0, 1, 2 });
+        Btn("DeleteTournaments", settings, SettingsOptions.sDeleteAllTournaments);
+        Btn("DeleteScenarios", settings, () => SettingsOptions.sDeleteSequence(PlayerData.currentSequenceMatches.Count > 0 ? PlayerData.currentSequenceMatches[0].name : ""));
+        SaveFileDataBox box = Make<SaveFileDataBox>("SaveFile", settings);
+        box.restoreFileButton.onClick.AddListener(SettingsOptions.sDeleteSaveData);
+        box.restoreFileButton.gameObject.SetActive(false);
+        box.Set("SAVE FILE", PlayerData.xpa.GetXP() + " XP, " + PlayerData.credits + " CR");
+        root.SetActive(true);
+    }
+
+    /// <summary>
+    /// The end of a tournament: the winner's kit on the fielders, the finished state and a way back.
+    /// </summary>
+    static void BuildEnd(string name)
+    {
+        GameObject root = new GameObject(name);
+        root.SetActive(false);
+        Transform r = root.transform;
+        MasterTeamList list = TeamList(r);
+        PickClosestFielder fielders = Make<PickClosestFielder>("Fielders", r);
+        fielders.fielderKits = Enumerable.Range(1, 3).Select(i => (Renderer)Make<MeshRenderer>("Kit" + i, fielders.transform)).ToArray();
+        fielders.kitNames = Enumerable.Range(1, 3).Select(i => Make<TextMesh>("Name" + i, fielders.transform)).ToArray();
+        Make<SetFielderKitsFromWinner>("Kits", r).captain = fielders;
+        Transform canvas = new GameObject("Canvas").transform;
+        canvas.SetParent(r);
+        Text title = Label("Title", canvas, name == "Champions" ? "WORLD CHAMPIONS!" : "KNOCKED OUT");
+        title.gameObject.AddComponent<ScaleFrom>();
+        Text winner = Label("Winner", canvas, "Winner: " + TournamentData.saveData.tournament.tournamentWinner);
+        winner.gameObject.AddComponent<A_ObjectSlideIntoPosition>();
+        ShowHideWorldChampionsFinished finished = Make<ShowHideWorldChampionsFinished>("Finished", canvas);
+        GameObject playing = Label("InProgress", canvas, "Tournament in progress").gameObject;
+        GameObject done = Label("Complete", canvas, "Tournament complete").gameObject;
+        done.SetActive(false);
+        finished.hide = new[] { playing };
+        finished.show = new[] { done };
+        GameObject menu = GoScene("Menu", canvas, "Menu").gameObject;
+        ShowAfterSeconds later = Make<ShowAfterSeconds>("ShowMenu", canvas);
+        later.waitTime = 2f;
+        later.objects = new[] { menu };
+        root.SetActive(true);
+        winner.GetComponent<A_ObjectSlideIntoPosition>().Set(Vector3.zero);
+    }
+
+    static void BuildChampions() { BuildEnd("Champions"); }
+
+    static void BuildDefeat() { BuildEnd("Defeat"); }
 }

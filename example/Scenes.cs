@@ -43,7 +43,8 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// Fills the null component and object fields of c with children named after the fields.
+    /// Fills the null component and object fields of c with children named after the fields, and its
+    /// null lists and arrays with empty ones, as a scene's saved fields are.
     /// </summary>
     public static void Wire(Component c, int depth = 0)
     {
@@ -58,6 +59,14 @@ public static partial class Scenes
                 if (shared.TryGetValue(f.FieldType, out object one))
                 {
                     f.SetValue(c, one);
+                }
+                else if (f.FieldType.IsArray)
+                {
+                    f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                }
+                else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                {
+                    f.SetValue(c, Activator.CreateInstance(f.FieldType));
                 }
                 else if (f.FieldType == typeof(GameObject))
                 {

@@ -135,6 +135,7 @@ namespace AS
 
             // load the campaign
             career.LoadCampaign();
+            career.LoadStoreAndCatalog();
 
             // save the career instance
             Save();

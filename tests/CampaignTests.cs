@@ -1,0 +1,423 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using AS;
+using Newtonsoft.Json.Linq;
+using PlayFab;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The campaign scene driven as a player: clicks, keys and waits, reading the menus, the server and the save.
+/// </summary>
+public class CampaignTests
+{
+    const string M = "Menus/";
+
+    static string Txt(string path) { return Host.Find(M + path).GetComponent<Text>().text; }
+    static System.Type Menu { get { return MenuSystemController.Instance.menuSystem.currentMenu.GetType(); } }
+    static void Click(string path) { Assert.True(Host.Click(M + path), path); Host.Wait(0.5f); }
+    static void Key(KeyCode k) { Host.PressKey(k); Host.Wait(0.5f); }
+
+    /// <summary>A first start that picks the first team of the list and continues to home.</summary>
+    static void NewCareer()
+    {
+        TestGame.Fresh();
+        TestGame.Start("Campaign");
+        Click("Menu_ChooseTeam/cardsParent/btnSelectTeamPrototype(Clone)");
+        Click("Menu_ChooseTeam/btnContinue");
+        Host.Wait(1f);
+    }
+
+    /// <summary>The app started again: engine and statics as new, the save folder and server kept.</summary>
+    static void Restart()
+    {
+        Host.Reset();
+        typeof(PlayFabController).GetField("isAuthenticated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        CC.career = null;
+        MasterList.teamDatabase = null;
+        TestGame.Start("Campaign");
+    }
+
+    /// <summary>Sets a balance of the player on the server.</summary>
+    static void ServerBalance(string currency, int value)
+    {
+        string path = Path.Combine(Host.DataPath, "PlayFabServer.json");
+        JObject players = JObject.Parse(File.ReadAllText(path));
+        foreach (JProperty p in players.Properties()) p.Value["VirtualCurrency"][currency] = value;
+        File.WriteAllText(path, players.ToString());
+    }
+
+    static int Gold { get { return CC.career.GetGold(); } }
+
+    [Fact]
+    public void Job1_StartUpSignInFailsThenRetrySignsIn()
+    {
+        TestGame.Fresh();
+        PlayFabServer.Offline = true;
+        TestGame.Start("Campaign");
+        Assert.Equal(typeof(Menu_Dialog), Menu);
+        Assert.Equal("SIGN IN FAILED", Txt("Menu_Dialog/txtHeading"));
+        Assert.Equal("RETRY", Txt("Menu_Dialog/txtButtonText"));
+        PlayFabServer.Offline = false;
+        Click("Menu_Dialog/btnOK");
+        Assert.Equal(typeof(Menu_ChooseTeam), Menu);
+        Assert.Equal(6, Host.Find(M + "Menu_ChooseTeam/cardsParent").GetComponentsInChildren<UI_ButtonTeamSelect>().Length);
+        Assert.Equal(19, CC.career.GetCheapTicketPackPrice());
+        Assert.Equal(250, CC.career.FreeAgentPackPrices["freeAgentPackBronze"]);
+        Assert.Equal(5, CC.career.GetCheapTicketPackAmount());
+    }
+
+    [Fact]
+    public void Job2_NewCareerIsSavedEncryptedAndOpensHome()
+    {
+        TestGame.Fresh();
+        TestGame.Start("Campaign");
+        Assert.False(Host.Find(M + "Menu_ChooseTeam/btnContinue").activeSelf);
+        Assert.Equal("Sydney Sharks", Host.Find(M + "Menu_ChooseTeam/cardsParent/btnSelectTeamPrototype(Clone)/txtTeamName").GetComponent<Text>().text);
+        Click("Menu_ChooseTeam/cardsParent/btnSelectTeamPrototype(Clone)");
+        Click("Menu_ChooseTeam/btnContinue");
+        Assert.Equal(typeof(Menu_Home), Menu);
+        string file = Path.Combine(Host.DataPath, "SCUU_career001.arx");
+        Assert.True(File.Exists(file));
+        Assert.DoesNotContain("career001", File.ReadAllText(file));
+        Assert.Equal(49, CC.Campaign.teamID);
+    }
+
+    [Fact]
+    public void Job3_SavedCareerLoadsHomeAndResetDeletesSaves()
+    {
+        NewCareer();
+        CC.Campaign.seasonMatch = 3;
+        CC.Instance.Save();
+        Restart();
+        Assert.Equal(typeof(Menu_Home), Menu);
+        Assert.Equal("Match 4", Txt("Menu_Home/txtSeasonMatch"));
+        Click("Menu_Home/btnResetData");
+        Assert.Empty(Directory.GetFiles(Host.DataPath, "SCUU_*"));
+    }
+
+    [Fact]
+    public void Job4_HomeShowsTeamSeasonProgressAndTopBarOpensShops()
+    {
+        NewCareer();
+        CC.Campaign.seasonMatch = 6;
+        MenuSystemController.Instance.ReloadScreen();
+        Host.Wait(0.5f);
+        Assert.Equal("Sydney Sharks", Txt("Menu_Home/teamInfo/txtName"));
+        Assert.Equal(CC.Campaign.GetOverall() + "", Txt("Menu_Home/teamInfo/overall"));
+        Assert.Equal("Season 1", Txt("Menu_Home/txtSeasonName"));
+        Assert.Equal("Match 7", Txt("Menu_Home/txtSeasonMatch"));
+        Assert.Equal("CAMPAIGN", Txt("Menu_Home/nodeCampaign/txtHeading"));
+        Assert.Equal(0.5f, Host.Find(M + "Menu_Home/progressBar").GetComponent<Image>().fillAmount);
+        Assert.Equal("1,000", Txt("topBar/txtGold"));
+        Assert.Equal("20/20", Txt("topBar/txtTickets"));
+        Click("topBar/btnBuyGold");
+        Assert.Equal(typeof(Menu_Packs), Menu);
+        Click("topBar/btnBuyTickets");
+        Assert.Equal(typeof(Menu_BuyTickets), Menu);
+    }
+
+    [Fact]
+    public void Job5_CampaignGridShowsTwelveMatchesPlayableLockedAndPages()
+    {
+        NewCareer();
+        CC.Campaign.season = 1;
+        CC.Campaign.seasonMatch = 1;
+        Click("Menu_Home/btnCampaign");
+        Assert.Equal("SEASON 02", Txt("Menu_Campaign/txtSeasonName"));
+        UI_MatchGridButton[] grid = Host.Find(M + "Menu_Campaign/gridMatches").GetComponentsInChildren<UI_MatchGridButton>();
+        Assert.Equal(12, grid.Length);
+        CampaignMatch next = CC.Campaign.GetMatch(1, 1);
+        Assert.Equal("2-02\nOVR " + next.opponentOverall + "\nGOLD: " + next.rewardGold + "\n" + (next.rewardTokensCount > 0 ? "tokens" : "") + "\nPLAY!", grid[1].txtText.text);
+        Assert.True(grid[0].replayable.activeSelf);
+        Assert.True(grid[2].locked.activeSelf);
+        Assert.Equal("2-03", grid[2].txtText.text);
+        Assert.False(Host.Find(M + "Menu_Campaign/btnNextSeason").activeSelf);
+        Click("Menu_Campaign/btnPrevSeason");
+        Assert.Equal("SEASON 01", Txt("Menu_Campaign/txtSeasonName"));
+        Assert.Equal("100%", Txt("Menu_Campaign/txtSeasonProgress"));
+        Click("Menu_Campaign/btnNextSeason");
+        grid[1].onClick.Invoke();
+        Host.Wait(0.5f);
+        Assert.Equal(typeof(Menu_ConfirmPlayMatch), Menu);
+    }
+
+    [Fact]
+    public void Job6_PlayMatchWithTicketsLoadsLineupAndGameWithoutOpensTicketShop()
+    {
+        NewCareer();
+        Click("Menu_Home/btnCampaign");
+        Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)");
+        Assert.Equal("1", Txt("Menu_ConfirmPlayMatch/txtTicketPrice"));
+        Click("Menu_ConfirmPlayMatch/btnPlay");
+        Assert.Equal(typeof(Menu_Loading), Menu);
+        Host.Wait(2f);
+        Assert.Equal(typeof(Menu_Lineup), Menu);
+        Assert.Same(CC.Campaign.GetNextMatch().GetType(), Campaign.currentMatch.GetType());
+        Assert.Equal(Campaign.theirTeamTeam.info.name, Txt("Menu_Lineup/theirTeamInfo/txtName"));
+        Assert.Equal(11, Host.Find(M + "Menu_Lineup/theirTeam/cardParent").GetComponentsInChildren<UI_CampaignCricketerCard>().Length);
+        Assert.NotEqual("", Txt("Menu_Lineup/myTeam/cardParent/card0/txtName"));
+        Click("Menu_Lineup/btnContinue");
+        Assert.Equal("Game", Host.SceneName);
+
+        NewCareer();
+        ServerBalance("TK", 0);
+        CC.career.CurrencyCheck(true);
+        Click("Menu_Home/btnCampaign");
+        Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)");
+        Click("Menu_ConfirmPlayMatch/btnPlay");
+        Assert.True(Host.Find(M + "Menu_ConfirmPlayMatch/panelTicketsRequired").activeSelf);
+        Click("Menu_ConfirmPlayMatch/btnBuyTickets");
+        Assert.Equal(typeof(Menu_BuyTickets), Menu);
+        Key(KeyCode.Escape);
+        Click("Menu_ConfirmPlayMatch/btnUpgradeSquad");
+        Assert.Equal(typeof(Menu_Squad), Menu);
+    }
+
+    [Fact]
+    public void Job8_DailyChallengesUseTheConfirmAndLeaveTheCampaign()
+    {
+        NewCareer();
+        Click("Menu_Home/btnDailyChallenge");
+        Assert.Equal("INTRO", Txt("Menu_DailyChallenge/btnEasy/txtText"));
+        Assert.Equal("BRONZE", Txt("Menu_DailyChallenge/btnMed/txtText"));
+        Assert.Equal("SILVER", Txt("Menu_DailyChallenge/btnHard/txtText"));
+        Click("Menu_DailyChallenge/btnHard");
+        Click("Menu_ConfirmPlayMatch/btnPlay");
+        Host.Wait(2f);
+        Assert.Equal(typeof(Menu_Lineup), Menu);
+        Assert.Equal(73, DailyChallengeSystem.currentMatch.opponentOverall);
+        Assert.Null(Campaign.currentMatch);
+        Assert.False(CC.Campaign.IsCampaignMatch(DailyChallengeSystem.currentMatch));
+    }
+
+    [Fact]
+    public void Job9_TokensFastTrackSellSwapAndPastSixKinds()
+    {
+        NewCareer();
+        int[] players = CC.Campaign.CreatePack(9, 80, 5, 5).Select(c => c.index).ToArray();
+        CC.Campaign.squad.AddPlayerToken(players[0]);
+        for (int i = 0; i < 3; i++) CC.Campaign.squad.AddPlayerToken(players[1]);
+        Click("Menu_Home/btnSquad");
+        Assert.Equal("3/3", Txt("Menu_Squad/tokenCardParent/card0/txtRequired"));
+        Assert.Equal("1/3", Txt("Menu_Squad/tokenCardParent/card1/txtRequired"));
+
+        Click("Menu_Squad/tokenCardParent/card1");
+        Assert.Equal(typeof(Menu_FastTrackTokens), Menu);
+        Assert.True(int.Parse(Txt("Menu_FastTrackTokens/txtGoldPrice").Replace(",", "")) > 0);
+        Assert.Equal("Buy 2 tokens", Txt("Menu_FastTrackTokens/txtBuyTokens"));
+        int sell = int.Parse(Txt("Menu_FastTrackTokens/txtSellPrice").Replace(",", ""));
+        Click("Menu_FastTrackTokens/btnSell");
+        CC.career.CurrencyCheck(true);
+        Host.Wait(0.5f);
+        Assert.False(CC.Campaign.squad.GetPlayerTokenDict().ContainsKey(players[0]));
+        Assert.Equal(1000 + sell, Gold);
+
+        Assert.Equal(typeof(Menu_Squad), Menu);
+        Click("Menu_Squad/tokenCardParent/card0");
+        Assert.Equal(typeof(Menu_SwapTokenPlayer), Menu);
+        Click("Menu_SwapTokenPlayer/myTeam/cardParent/card10");
+        DCricketer weakest = CC.Campaign.squad.GetDCricketers().OrderBy(c => c.GetBattingOvr()).First();
+        Assert.Equal(weakest.GetOvr() * 2 + "", Txt("Menu_SwapTokenPlayer/txtGoldPrice"));
+        Assert.NotEqual("", Txt("Menu_SwapTokenPlayer/txtOvrDiff") + Txt("Menu_SwapTokenPlayer/txtOvrBatDiff") + Txt("Menu_SwapTokenPlayer/txtOvrBowlDiff"));
+        Click("Menu_SwapTokenPlayer/btnSwap");
+        Assert.True(CC.Campaign.squad.HasCricketer(players[1]));
+        Assert.False(CC.Campaign.squad.HasCricketer(weakest));
+
+        for (int i = 2; i < 9; i++) CC.Campaign.squad.AddPlayerToken(players[i]);
+        MenuSystemController.Instance.PopupPlayerToken(DCricketer.GetByIndex(players[8]));
+        Host.Wait(0.5f);
+        Click("Menu_PlayerTokenUnlocked/card");
+        Assert.True(Host.Find(M + "Menu_PlayerTokenUnlocked/panelDecision").activeSelf);
+        Assert.False(Host.Find(M + "Menu_PlayerTokenUnlocked/btnContinue").activeSelf);
+        Assert.False(CC.Campaign.squad.GetPlayerTokenDict().ContainsKey(players[8]));
+    }
+
+    [Fact]
+    public void Job10_FreeAgentPackBoughtRevealedAndRefreshedWithAd()
+    {
+        NewCareer();
+        Click("Menu_Home/btnFreeAgents");
+        int price = 0;
+        for (int i = 0; i < 5; i++)
+        {
+            Click("Menu_FreeAgents/pack" + i);
+            price = int.Parse(Txt("Menu_FreeAgents/txtPackPriceGold").Replace(",", ""));
+            if (price <= 1000) break;
+            Click("Menu_FreeAgents/btnClosePanel");
+        }
+        Assert.EndsWith(" PACK", Txt("Menu_FreeAgents/txtPackHeading"));
+        Assert.StartsWith("Contains players with an overall ranging from", Txt("Menu_FreeAgents/txtPackDescription"));
+        Assert.NotEqual("", Txt("Menu_FreeAgents/chanceCard2/txtName"));
+        Click("Menu_FreeAgents/btnBuyPack");
+        Assert.Equal(typeof(Menu_TokenPackOpen), Menu);
+        Assert.Equal(1000 - price, Gold);
+        Host.Wait(6f);
+        Click("Menu_TokenPackOpen/card0");
+        Assert.Equal(typeof(Menu_PlayerTokenUnlocked), Menu);
+        Assert.Single(CC.Campaign.squad.GetPlayerTokenDict());
+        Click("Menu_PlayerTokenUnlocked/card");
+        Click("Menu_PlayerTokenUnlocked/btnContinue");
+        Assert.Equal(typeof(Menu_TokenPackOpen), Menu);
+        int second = int.Parse(Txt("Menu_TokenPackOpen/GoldSecondM/txtGoldPrice").Replace(",", ""));
+        Assert.True(second > 0);
+        ServerBalance("GL", second + 5);
+        CC.career.CurrencyCheck(true);
+        Host.Wait(0.5f);
+        Click("Menu_TokenPackOpen/card1");
+        Assert.Equal(5, Gold);
+        Assert.Equal(2, CC.Campaign.squad.GetPlayerTokenDict().Values.Sum());
+        Click("Menu_PlayerTokenUnlocked/card");
+        Click("Menu_PlayerTokenUnlocked/btnContinue");
+        Click("Menu_TokenPackOpen/btnContinue");
+        Assert.Equal(typeof(Menu_FreeAgents), Menu);
+
+        Supersonic.NoVideoAvailable = true;
+        Click("Menu_FreeAgents/btnRefresh");
+        Assert.Equal("NO ADS AVAILABLE", Txt("Menu_Dialog/txtHeading"));
+    }
+
+    [Fact]
+    public void Job11_GoldShopClaimAddsGoldAndShowsNextTime()
+    {
+        NewCareer();
+        Click("topBar/btnBuyGold");
+        Assert.Equal("CLAIM!", Txt("Menu_Packs/btnPackFree/txtWhenHow"));
+        Assert.Equal("WATCH AD", Txt("Menu_Packs/btnPackAds/txtWhenHow"));
+        Click("Menu_Packs/btnPackFree");
+        Assert.Equal("1,090", Txt("topBar/txtGold"));
+        Assert.True(Host.Find(M + "Menu_Packs/animCelebrate").activeSelf);
+        Click("Menu_Packs/btnPackAds");
+        Assert.Equal(1115, Gold);
+        Key(KeyCode.Escape);
+        Click("topBar/btnBuyGold");
+        Assert.StartsWith("03:59:", Txt("Menu_Packs/btnPackFree/txtWhenHow"));
+        Assert.StartsWith("00:29:", Txt("Menu_Packs/btnPackAds/txtWhenHow"));
+        Click("Menu_Packs/btnPackPremium");
+        Assert.Equal(1565, Gold);
+    }
+
+    [Fact]
+    public void Job12_TicketShopBuysPacksAndShowsNextFreeTicket()
+    {
+        NewCareer();
+        Click("topBar/btnBuyTickets");
+        Assert.Equal("FULL", Txt("Menu_BuyTickets/txtNextFreeTicket"));
+        Assert.Equal("19", Txt("Menu_BuyTickets/btnPackCheap/txtGoldPrice"));
+        Click("Menu_BuyTickets/btnPackCheap");
+        Assert.Equal("25/20", Txt("topBar/txtTickets"));
+        Assert.Equal(981, Gold);
+        Click("Menu_BuyTickets/btnPackPremium");
+        Assert.Equal(35, CC.career.GetTickets());
+        ServerBalance("TK", 3);
+        CC.career.CurrencyCheck(true);
+        Host.Wait(0.5f);
+        Assert.Matches(@"^(09|10):\d\d$", Txt("Menu_BuyTickets/txtNextFreeTicket"));
+        Click("Menu_BuyTickets/btnPackAds");
+        Assert.Equal(4, CC.career.GetTickets());
+    }
+
+    [Fact]
+    public void Job13_DialogLoadingAndBackKeyOnEveryMenu()
+    {
+        NewCareer();
+        foreach (string open in new[] { "Menu_Home/btnCampaign", "Menu_Home/btnSquad", "Menu_Home/btnFreeAgents", "Menu_Home/btnDailyChallenge", "topBar/btnBuyGold", "topBar/btnBuyTickets" })
+        {
+            Click(open);
+            Assert.NotEqual(typeof(Menu_Home), Menu);
+            Key(KeyCode.Escape);
+            Assert.Equal(typeof(Menu_Home), Menu);
+        }
+        MenuSystemController.Instance.ShowDialog("HEAD", "TEXT");
+        Host.Wait(0.5f);
+        Assert.Equal("OK", Txt("Menu_Dialog/txtButtonText"));
+        Click("Menu_Dialog/btnOK");
+        Assert.Equal(typeof(Menu_Home), Menu);
+        PlayFabController.CloseLoadingScreen();
+        MenuSystemController.Instance.ShowLoadingServer("WAIT");
+        Assert.Equal(typeof(Menu_LoadingServer), Menu);
+        PlayFabController.CloseLoadingScreen();
+        Assert.Equal(typeof(Menu_Home), Menu);
+        Key(KeyCode.Escape);
+        Assert.Equal("Menu", Host.SceneName);
+    }
+
+    [Fact]
+    public void Job14_DebugKeysOnHome()
+    {
+        NewCareer();
+        Key(KeyCode.F);
+        Assert.Equal(typeof(Menu_SeasonComplete), Menu);
+        Assert.Contains(Host.Log, l => l.StartsWith("NEED 55-"));
+        Click("Menu_SeasonComplete/btnContinue");
+        Key(KeyCode.W);
+        Host.Wait(2f);
+        Assert.Equal(typeof(Menu_Lineup), Menu);
+        MenuSystemController.Instance.GoToHome();
+        Match first = TournamentData.saveData.GetCurrentMatch();
+        Key(KeyCode.W);
+        Assert.True(first.isMatchComplete);
+    }
+
+    [Fact]
+    public void CampaignRules()
+    {
+        NewCareer();
+        Campaign c = CC.Campaign;
+        for (int i = 0; i < 12; i++)
+        {
+            CampaignMatch a = c.GetMatch(2, i), b = c.GetMatch(2, i);
+            Assert.Equal((a.opponentOverall, a.rewardGold, a.rewardTokensCount), (b.opponentOverall, b.rewardGold, b.rewardTokensCount));
+        }
+        Assert.Equal((2, 2, 10), (c.GetMatch(0, 11).rewardTokensCount, c.GetMatch(0, 11).ticketPrice, c.GetMatch(0, 11).overrideOvers));
+
+        Campaign.currentMatch = c.GetMatch(0, 1);
+        c.WonMatch();
+        Assert.Equal(0, c.seasonMatch);
+        Campaign.currentMatch = c.GetMatch(0, 0);
+        c.WonMatch();
+        c.WonMatch();
+        Assert.Equal(1, c.seasonMatch);
+        Assert.True(c.HasCompletedMatch(c.GetMatch(0, 0)) && c.IsPlayable(c.GetMatch(0, 0)));
+        c.seasonMatch = 11;
+        Assert.Equal(11 / 12f, c.GetCurrentSeasonProgress());
+        Campaign.currentMatch = c.GetMatch(0, 11);
+        c.WonMatch();
+        Assert.Equal((1, 0, true), (c.season, c.seasonMatch, Campaign.finishedSeason));
+        Assert.False(c.IsPlayable(c.GetMatch(0, 0)));
+
+        var bronze = c.CreatePack(3, 73, 1, 38);
+        Assert.Equal(3, bronze.Count);
+        Assert.All(bronze, d => Assert.InRange(d.GetOvr(), 35, 74));
+        Assert.DoesNotContain(bronze, d => c.squad.HasCricketer(d));
+        int weakest = c.squad.GetDCricketers().Min(d => d.GetOvr());
+        Assert.All(c.CreatePack(5, 80, 5, 40, upgradesOnly: true), d => Assert.True(d.GetOvr() > weakest));
+    }
+
+    [Fact]
+    public void MenuStackClosesOpensAgainAndGoesBack()
+    {
+        NewCareer();
+        Click("Menu_Home/btnCampaign");
+        Assert.False(Host.Find(M + "Menu_Home").activeSelf);
+        Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)");
+        Assert.Equal(typeof(Menu_ConfirmPlayMatch), Menu);
+        Key(KeyCode.Escape);
+        Assert.Equal(typeof(Menu_Campaign), Menu);
+        Assert.Equal(12, Host.Find(M + "Menu_Campaign/gridMatches").GetComponentsInChildren<UI_MatchGridButton>().Length);
+        MenuSystemController.Instance.GoToHome();
+        Host.Wait(0.5f);
+        Assert.Equal(typeof(Menu_Home), Menu);
+        Assert.False(Host.Find(M + "Menu_Campaign").activeSelf);
+        Click("Menu_Home/btnCampaign");
+        MenuSystemController.Instance.GoToCampaign(true);
+        Campaign.finishedSeason = true;
+        MenuSystemController.Instance.ReloadScreen();
+        Assert.Equal(typeof(Menu_SeasonComplete), Menu);
+        Key(KeyCode.Escape);
+        Assert.Equal(typeof(Menu_Campaign), Menu);
+        Assert.False(Campaign.finishedSeason);
+    }
+}

@@ -1,0 +1,195 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The scenes outside the campaign: Menu (tournament, team choice, settings), Game, Champions and Defeat.
+/// </summary>
+public class GameTests
+{
+    static string Text(string path) { return Host.Find(path).GetComponent<Text>().text; }
+
+    static void Click(params string[] paths)
+    {
+        foreach (string p in paths) { Assert.True(Host.Click(p), p); Host.Wait(1f); }
+    }
+
+    /// <summary>Menu with a fresh save and the server settings in.</summary>
+    static void Menu()
+    {
+        TestGame.Fresh();
+        SaveLoad.Save();
+        TestGame.Start("Menu");
+    }
+
+    static void PlayMyMatch(bool win)
+    {
+        Click(win ? "Game/Canvas/Setup/WinMatch" : "Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish", "Game/Canvas/Result/Continue");
+    }
+
+    [Fact]
+    public void Job18_TeamUnlock_TooLittleCRGoesBack_EnoughCRBuys_CancelKeeps()
+    {
+        Menu();
+        Assert.Equal("India", Text("Menu/Canvas/ChooseTeam/display/teamName"));
+        Click("Menu/Canvas/ChangeTeam/Team4");
+        Assert.Equal("500 CR", Text("Menu/Canvas/ChangeTeam/OverlayBuyTeam/overlayTeamCost"));
+        Click("Menu/Canvas/ChangeTeam/OverlayBuyTeam/Buy");
+        Assert.Equal("Not enough CR", Text("Menu/Superbar/dialogueBox/message"));
+        Assert.Equal("India", Text("Menu/Canvas/ChooseTeam/display/teamName"));
+        PlayerData.credits = 350;
+        Click("Menu/Canvas/ChangeTeam/Team3", "Menu/Canvas/ChangeTeam/OverlayBuyTeam/Cancel");
+        Assert.Equal("India", Text("Menu/Canvas/ChooseTeam/display/teamName"));
+        Click("Menu/Canvas/ChangeTeam/Team3", "Menu/Canvas/ChangeTeam/OverlayBuyTeam/Buy");
+        Assert.Equal("South Africa", Text("Menu/Canvas/ChooseTeam/display/teamName"));
+        Assert.Contains(3, PlayerData.purchasedTeams);
+        Assert.Equal(50 + 25, PlayerData.credits); // 350 - 300, then the first-purchase achievement
+        Click("Menu/Canvas/ChangeTeam/Next");
+        Assert.Equal("England", Text("Menu/Canvas/ChooseTeam/display/teamName"));
+    }
+
+    [Fact]
+    public void Job19_Tournament_AutoplaysOthers_KnockoutFinal_Champions()
+    {
+        Menu();
+        Click("Menu/Canvas/Overs", "Menu/Canvas/Start");
+        Assert.Equal("Game", Host.SceneName);
+        TournamentPool t = TournamentData.saveData.tournament;
+        Assert.Equal(6, t.groups[0].matches.Count);
+        Assert.Empty(t.groups[1].matches);
+        Assert.Equal(20, MatchData.match.overs);
+        for (int i = 0; i < 3; i++) { PlayMyMatch(true); if (i < 2) Click("Menu/Canvas/Continue"); }
+        Assert.All(TournamentData.saveData.tournament.groups[0].matches, m => Assert.True(m.isMatchComplete));
+        Click("Menu/Canvas/Continue");
+        Assert.Single(TournamentData.saveData.tournament.groups[1].matches);
+        Assert.Equal("India", MatchData.match.chasing.ToString());
+        PlayMyMatch(true);
+        Assert.Equal("Champions", Host.SceneName);
+        Assert.Equal("Winner: India", Text("Champions/Canvas/Winner"));
+        Assert.StartsWith("KOHLI", Host.Find("Champions/Fielders/Name1").GetComponent<TextMesh>().text);
+        Host.Wait(1.5f);
+        Click("Champions/Canvas/Menu");
+        Assert.True(TournamentData.saveData.tournament.tournamentComplete);
+        Assert.Contains(SaveLoad.Load() ? PlayerData.currentTournaments : null, s => s.tournament.tournamentComplete);
+    }
+
+    [Fact]
+    public void Job20_MatchSetup_LockedInTournament_FreeInCampaign()
+    {
+        Menu();
+        Click("Menu/Canvas/Difficulty", "Menu/Canvas/Start");
+        Assert.Equal("Professional", Text("Game/Canvas/Setup/Difficulty/textDisplay"));
+        Assert.False(Host.Click("Game/Canvas/Setup/Difficulty"));
+        Assert.False(Host.Click("Game/Canvas/Setup/Overs"));
+
+        // A campaign match: overs fixed, difficulty free.
+        TournamentTeam my = new TournamentTeam(MasterList.GetTeam(49)), their = new TournamentTeam(MasterList.GetTeam(50));
+        AS.Campaign.myTeam = my; AS.Campaign.theirTeam = their;
+        Match match = new Match { chasing = my, defending = their, tournamentName = "Campaign", overs = 5, oversUnchangeable = true };
+        TournamentPool pool = new TournamentPool { name = "Campaign", myTeam = my.team, overs = 5, difficultyChangeable = true, chooseTeamsFromNextMatchOnly = true };
+        pool.teams.Add(my); pool.teams.Add(their);
+        pool.groups.Add(new Group { name = "Campaign", matches = { match } });
+        TournamentData.saveData = new TournamentSaveData { tournament = pool };
+        MatchData.match = match;
+        TestGame.Start("Game");
+        Assert.Equal("Sydney Sharks vs Melbourne City", Text("Game/Canvas/Match/text"));
+        Assert.Equal("5 Overs", Text("Game/Canvas/Setup/Overs/textDisplay"));
+        Click("Game/Canvas/Setup/Difficulty");
+        Assert.Equal("Legend", Text("Game/Canvas/Setup/Difficulty/textDisplay"));
+        Assert.Equal("Scoreboard_Campaign", Host.Find("Game/Scoreboard").GetComponent<MeshRenderer>().sharedMaterial.name);
+        Click("Game/Canvas/Setup/WinMatch", "Game/Canvas/Setup/Finish", "Game/Canvas/Result/Continue");
+        Assert.Equal("Campaign", Host.SceneName);
+        Assert.True(TournamentData.saveData.GetCurrentMatch().isMatchComplete);
+        Assert.Equal(Match.MatchOutcome.Chasing, TournamentData.saveData.GetCurrentMatch().outcome);
+    }
+
+    [Fact]
+    public void Job21_26_AfterMatch_ScorecardXPListCRAndSave_Job17_RewardedVideo()
+    {
+        Menu();
+        Click("Menu/Canvas/Start", "Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
+        Assert.Equal(11, Enumerable.Range(1, 11).Count(i => Text("Game/Canvas/Result/Scorecard/Row" + i).Length > 0));
+        Assert.Matches(@"^\d+/\d+$", Text("Game/Canvas/Result/Scorecard/Total"));
+        int cr = PlayerData.xpa.GetLastMatchCR();
+        Assert.True(cr > 0);
+        Assert.Equal(cr, PlayerData.credits);
+        Assert.Equal("+" + cr + " CR", Text("Game/Canvas/Result/CREarned/lastMatchTotalXP"));
+        Assert.Contains(Host.Find("Game/Canvas/Result/XPList").GetComponentsInChildren<Text>(), t => t.text.StartsWith("Match"));
+        Assert.True(SaveLoad.Load());
+        Assert.Equal(cr, PlayerData.credits);
+        Click("Game/Canvas/Result/WatchAd25");
+        Assert.Equal(cr + 25, PlayerData.credits);
+        Assert.Equal("25 CR", Text("Game/Canvas/Result/WatchAd25/rewardAmount"));
+    }
+
+    [Fact]
+    public void Job17_AdModuloRules()
+    {
+        Menu();
+        Click("Menu/Canvas/Start");
+        AdAfterFirstInning.timesFinishedFirstInning = 0;
+        AdAfterFirstInning.adsInSession = 0;
+        int modulo = ServerSettings.GetIntOne("admodulo") == 0 ? 2 : ServerSettings.GetIntOne("admodulo");
+        int first = Enumerable.Range(1, 50).First(n => n % modulo == 0 && n > ServerSettings.GetInt("ibfa"));
+        for (int n = 1; n <= first; n++)
+        {
+            Assert.Equal(0, AdAfterFirstInning.adsInSession);
+            Click("Game/Canvas/Setup/FirstInnings");
+            Assert.Equal("Game", Host.SceneName);
+        }
+        Assert.Equal(1, AdAfterFirstInning.adsInSession);
+        WatchAdEarnCredit.matchesTriggerPostGame = 0;
+        PlayMyMatch(false);
+        Assert.Equal(1, WatchAdEarnCredit.matchesTriggerPostGame);
+    }
+
+    [Fact]
+    public void Job24_Settings_ToggleCycleMuteEffectsAndDeletes()
+    {
+        Menu();
+        Click("Menu/Canvas/Settings/Bloom", "Menu/Canvas/Settings/Mute", "Menu/Canvas/Settings/Quality", "Menu/Canvas/Settings/Quality");
+        Assert.Equal(1, PlayerPrefs.GetInt("VFX_Bloom"));
+        Assert.True(Host.Find("Menu/Canvas/Settings/Graphics/vfx_Bloom").GetComponent<Bloom>().enabled);
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal("Quality: 2", Text("Menu/Canvas/Settings/Quality/Value"));
+        Click("Menu/Canvas/Settings/Mute");
+        Assert.Equal(1f, AudioListener.volume);
+        Click("Menu/Canvas/Start", "Game/Canvas/Setup/WinMatch", "Game/Canvas/Setup/Finish", "Game/Canvas/Result/Continue");
+        Assert.Single(PlayerData.currentTournaments);
+        Click("Menu/Canvas/Settings/DeleteTournaments");
+        Assert.True(SaveLoad.Load());
+        Assert.Empty(PlayerData.currentTournaments);
+    }
+
+    [Fact]
+    public void Job25_LeaderboardRow()
+    {
+        TestGame.Fresh();
+        TestGame.Start("Menu");
+        GameObject go = new GameObject("Row");
+        UI_WorldT20BatterStats row = Scenes.Make<UI_WorldT20BatterStats>("Row", go.transform);
+        Cricketer c = MasterList.GetTeam(1).info.cricketers[0];
+        row.SetValues("player1", c, 45, 30, 1, Match.DifficultyMode.Legend, 2);
+        Host.Wait(0.5f);
+        Assert.Equal("player1", row.username.text);
+        Assert.Equal(c.lastName, row.lastname.text);
+        Assert.Equal("45 (30)", row.score.text);
+        Assert.Equal("S/R: 150.00", row.strikerate.text);
+        Assert.Equal("India", row.teamChoose.teamName.text);
+    }
+
+    [Fact]
+    public void Job27_SmallBehaviours()
+    {
+        TestGame.Fresh();
+        TestGame.Start("Menu");
+        Assert.Null(Host.Find("Menu/Canvas/Campaign").activeSelf ? "shown without a campaign save" : null);
+        Text pct = Scenes.Make<Text>("Pct", Host.Roots[0].transform);
+        pct.text = "95%";
+        pct.gameObject.AddComponent<SetColorPercentage>().txt = pct;
+        Host.Wait(0.5f);
+        Assert.Equal(new Color(0.05f, 0.5f, 0.05f), pct.color);
+        Assert.False(Host.Find("Menu/Canvas/GooglePlayGames").activeSelf);
+    }
+}
