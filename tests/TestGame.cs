@@ -40,6 +40,11 @@ public static class TestGame
         TournamentData.saveData = null;
         MatchData.match = null;
         PlayerData.SetupNewPlayerSave();
+        ((System.Collections.IDictionary)typeof(Scenes).GetField("shared", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        // Static events keep the handlers of the last test's menus (Menu_Home subscribes on each focus).
+        foreach (var t in typeof(CC).Assembly.GetTypes())
+            foreach (var e in t.GetEvents(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+                t.GetField(e.Name, BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
     }
 
     /// <summary>
