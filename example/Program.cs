@@ -72,6 +72,10 @@ public static class Program
             {
                 if (!string.IsNullOrEmpty(text.text)) sb.AppendLine("  " + Scenes.PathOf(text.transform) + ": " + text.text.Replace("\n", " / "));
             }
+            foreach (var button in root.GetComponentsInChildren<UnityEngine.UI.Button>())
+            {
+                if (button.interactable) sb.AppendLine("  [button] " + Scenes.PathOf(button.transform));
+            }
         }
         return sb.ToString();
     }

@@ -89,8 +89,18 @@ public static partial class Scenes
         return obj;
     }
 
+    /// <summary>
+    /// The path that Host.Click takes: "name#n" for the n-th of active siblings of the same name.
+    /// </summary>
     public static string PathOf(Transform t)
     {
-        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+        if (t.parent == null) return t.name;
+        int same = 0;
+        foreach (Transform s in t.parent)
+        {
+            if (s == t) break;
+            if (s.name == t.name && s.gameObject.activeSelf) same++;
+        }
+        return PathOf(t.parent) + "/" + t.name + (same > 0 ? "#" + same : "");
     }
 }

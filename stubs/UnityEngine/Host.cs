@@ -164,13 +164,19 @@ namespace UnityEngine
         /// <summary>The object at the slash path from a root ("Canvas/Menu_Home/ButtonPlay"), active or not.</summary>
         public static GameObject Find(string path) { return Find(roots, path.Split('/'), 0, false); }
 
+        /// <summary>A part "name#n" is the n-th (from 0) of the objects of that name, as Instantiate names its clones alike.</summary>
         static GameObject Find(List<GameObject> level, string[] parts, int i, bool activeOnly)
         {
+            string name = parts[i];
+            int hash = name.LastIndexOf('#'), nth = -1;
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash);
+            int skip = nth;
             foreach (GameObject g in level.ToArray())
             {
-                if (g.name != parts[i] || g.destroyed || (activeOnly && !g.activeSelf)) continue;
+                if (g.name != name || g.destroyed || (activeOnly && !g.activeSelf)) continue;
+                if (skip-- > 0) continue;
                 GameObject hit = i == parts.Length - 1 ? g : Find(g.children, parts, i + 1, activeOnly);
-                if (hit != null) return hit;
+                if (hit != null || nth >= 0) return hit;
             }
             return null;
         }
