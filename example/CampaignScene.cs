@@ -67,9 +67,10 @@ public static partial class Scenes
             c.tokenFlagColors = new[] { Color.green, Color.yellow, new Color(1f, 0.5f, 0f), Color.red };
         }
 
+        // Main points at the scene's controllers (a CC of its own would keep it across scene loads).
+        Share(msc);
+        Share(cc);
         MainController main = Make<MainController>("Main");
-        main.menuSystemController = msc;
-        main.careerController = cc;
 
         foreach (Component c in new Component[] { master, setup, player, cc, msc, main }) c.gameObject.SetActive(true);
     }

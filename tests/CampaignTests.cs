@@ -176,6 +176,86 @@ public class CampaignTests
         Assert.Equal(typeof(Menu_Squad), Menu);
     }
 
+    /// <summary>Plays the confirmed match in the Game scene (won, or played out and set lost) and comes back.</summary>
+    static void PlayConfirmed(bool win)
+    {
+        Click("Menu_ConfirmPlayMatch/btnPlay");
+        Host.Wait(2f);
+        Click("Menu_Lineup/btnContinue");
+        Assert.True(Host.Click(win ? "Game/Canvas/Setup/WinMatch" : "Game/Canvas/Setup/Play"));
+        if (!win) MatchData.match.outcome = Match.MatchOutcome.Defending;
+        Assert.True(Host.Click("Game/Canvas/Setup/Finish"));
+        Assert.True(Host.Click("Game/Canvas/Result/Continue"));
+        Host.Wait(1f);
+    }
+
+    /// <summary>Turns every reward card (revealing the tokens) and continues.</summary>
+    static void ClaimRewards()
+    {
+        for (int i = 0; Host.Find(M + "Menu_Reward/cardsParent/rewardCardPrototype(Clone)#" + i) != null; i++)
+        {
+            Click("Menu_Reward/cardsParent/rewardCardPrototype(Clone)#" + i);
+            if (Menu != typeof(Menu_PlayerTokenUnlocked)) continue;
+            Click("Menu_PlayerTokenUnlocked/card");
+            Click("Menu_PlayerTokenUnlocked/btnContinue");
+        }
+        Click("Menu_Reward/btnContinue");
+    }
+
+    [Fact]
+    public void Job7_WonMatchIsSettledMovesTheCampaignAndGrantsRewardCards()
+    {
+        NewCareer();
+        CC.Campaign.seasonMatch = 1;
+        CampaignMatch m = CC.Campaign.GetMatch(0, 1);
+        Click("Menu_Home/btnCampaign");
+        Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)#1");
+        PlayConfirmed(true);
+        Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+        Assert.Equal(typeof(Menu_Reward), Menu);
+        Assert.Equal((1000 + m.rewardGold, 20 - m.ticketPrice), (Gold, CC.career.GetTickets()));
+        Assert.Equal(2, CC.Campaign.seasonMatch);
+        Assert.Equal(m.rewardGold + "", Txt("Menu_Reward/cardsParent/rewardCardPrototype(Clone)/txtValue"));
+        Click("Menu_Reward/cardsParent/rewardCardPrototype(Clone)");
+        Click("Menu_Reward/cardsParent/rewardCardPrototype(Clone)#1");
+        Assert.Equal(typeof(Menu_PlayerTokenUnlocked), Menu);
+        Click("Menu_PlayerTokenUnlocked/card");
+        Click("Menu_PlayerTokenUnlocked/btnContinue");
+        Assert.Equal(1, CC.Campaign.squad.GetPlayerTokenDict().Values.Sum());
+        Click("Menu_Reward/btnContinue");
+        Assert.Equal(typeof(Menu_Campaign), Menu);
+        Assert.Equal("16%", Txt("Menu_Campaign/txtSeasonProgress"));
+    }
+
+    [Fact]
+    public void MatchResultsLossTwelfthWinAndDailyChallenge()
+    {
+        NewCareer();
+        Click("Menu_Home/btnCampaign");
+        Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)");
+        PlayConfirmed(false);
+        Assert.Equal((0, 19), (CC.Campaign.seasonMatch, CC.career.GetTickets()));
+        ClaimRewards();
+
+        CC.Campaign.seasonMatch = 11;
+        MenuSystemController.Instance.ReloadScreen();
+        Host.Wait(0.5f);
+        Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)#11");
+        PlayConfirmed(true);
+        ClaimRewards();
+        Assert.Equal(typeof(Menu_SeasonComplete), Menu);
+        Assert.Equal((1, 0), (CC.Campaign.season, CC.Campaign.seasonMatch));
+
+        MenuSystemController.Instance.GoToDailyChallenge();
+        Host.Wait(0.5f);
+        Click("Menu_DailyChallenge/btnEasy");
+        PlayConfirmed(true);
+        Assert.Equal((1, 0), (CC.Campaign.season, CC.Campaign.seasonMatch));
+        Assert.Null(DailyChallengeSystem.currentMatch);
+        ClaimRewards();
+        Assert.Equal(typeof(Menu_DailyChallenge), Menu);
+    }
+
     [Fact]
     public void Job8_DailyChallengesUseTheConfirmAndLeaveTheCampaign()
     {

@@ -7,8 +7,9 @@ namespace AS
     /// <summary>
     /// Opens and closes the menus: the MenuGroup components of this object's direct children. Opened
     /// menus form a stack, each kept with the parameters it was opened with. Opening a menu closes the
-    /// one it covers; closing the top one can bring back the one below (Open with its own parameters,
-    /// then Focus). A popup is a menu opened over another, so the menu below it stays on the stack.
+    /// one it covers; closing the top one can bring back the one below (Focus: it keeps what its Open
+    /// set up, as Menu_Reward's granted cards). A popup is a menu opened over another, so the menu
+    /// below it stays on the stack.
     /// </summary>
     public class MenuSystem : MonoBehaviour
     {
@@ -80,7 +81,7 @@ namespace AS
 
         /// <summary>
         /// Closes the current menu. hideAllPanels then hides every menu still showing; autoContinue
-        /// brings back the menu below. There is no sound in this build for doPopSound.
+        /// focuses the menu below again. There is no sound in this build for doPopSound.
         /// </summary>
         public void ClosePopupMenu(bool doPopSound, bool autoContinue, bool hideAllPanels)
         {
@@ -96,7 +97,7 @@ namespace AS
 
             if (autoContinue && currentMenu != null)
             {
-                Show(currentMenu, opened[opened.Count - 1].Value);
+                currentMenu.Focus();
             }
         }
 

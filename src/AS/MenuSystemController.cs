@@ -217,6 +217,7 @@ namespace AS{
                     if (didWin) {
                         CC.Campaign.WonMatch();
                     }
+                    Campaign.currentMatch = null;
 
                     // Campaign is opened before Rewards, so Rewards ends up as the current menu.
                     GoToCampaign(true);
