@@ -87,17 +87,19 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// Shows the two sides of the match and its state (the match itself is played elsewhere).
+    /// Shows the two sides of the match, and its result once played (the match itself is played
+    /// elsewhere).
     /// </summary>
     public class MatchBoard : MonoBehaviour
     {
         public SetTeamsForMatch teams;
         public Text text;
+        Match match;
 
         void Update()
         {
-            Match m = MatchData.match ?? (TournamentData.saveData == null ? null : TournamentData.saveData.GetCurrentMatch());
-            text.text = teams.chasing + " vs " + teams.defending + (m != null && m.isMatchComplete ? " - " + (m.outcome == Match.MatchOutcome.Chasing ? m.chasing : m.defending) + " won" : "");
+            match = MatchData.match ?? match;
+            text.text = match != null && match.isMatchComplete ? match.ToString() : teams.chasing + " vs " + teams.defending;
         }
     }
 
@@ -111,6 +113,18 @@ public static partial class Scenes
 
         SetTeamsForMatch teams = Share(Make<SetTeamsForMatch>("Teams", r));
         teams.importPool = list.GetLeagueFromName("International").teams.ToList();
+        if (MatchData.match == null)
+        {
+            // Started on its own (no tournament, scenario or campaign match): the debug set-up, the
+            // tournament mode with an empty tournament (as the master list makes it) and a match of
+            // the scene's own; setTeamsOurselves with both slots set, as in the Inspector, so the
+            // pool's first two teams play.
+            PlayerData.currentTournamentType = PlayerData.TournamentType.Tournament;
+            TournamentData.saveData = TournamentData.saveData ?? new TournamentSaveData();
+            MatchData.match = new Match();
+            teams.setTeamsOurselves = true;
+            teams.chasing = teams.defending = new TournamentTeam(teams.importPool[0]);
+        }
         TournamentStub stub = Share(Make<TournamentStub>("Tournament", r));
         stub.pool.name = TournamentName;
         SetTeamsFromTournament fromTournament = Make<SetTeamsFromTournament>("SetTeamsFromTournament", r);
@@ -182,7 +196,8 @@ public static partial class Scenes
         promo.gameObject.AddComponent<Button>().onClick.AddListener(promo.GoToAd);
         GoScene("Continue", result, back);
 
-        Btn("Play", setup, () => MatchData.match.AutoplayMatch());
+        // The match is played with the teams SetTeamsForMatch set up.
+        Btn("Play", setup, () => { MatchData.match.chasing = teams.chasing; MatchData.match.defending = teams.defending; MatchData.match.AutoplayMatch(); });
         Btn("WinMatch", setup, fromTournament.WinMatch);
         Btn("Finish", setup, save.Trigger, () => { setup.gameObject.SetActive(false); result.gameObject.SetActive(true); },
             Make<WatchAdEarnCredit>("PostGameAd", r).TriggerPostGameAd, () => promo.Show());
@@ -191,7 +206,9 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// Picks the saved tournament of the stub (once the save is loaded), or a new one.
+    /// Picks the saved tournament of the stub (once the save is loaded), or a new one, in the
+    /// tournament mode: SetTeamsFromTournament expects it in TournamentData.saveData, and no script
+    /// of the game loads it from PlayerData.currentTournaments.
     /// </summary>
     public class TournamentSelect : MonoBehaviour
     {
@@ -202,6 +219,34 @@ public static partial class Scenes
             PlayerData.currentTournamentType = PlayerData.TournamentType.Tournament;
             TournamentData.saveData = PlayerData.currentTournaments.Find(t => t.tournament.name == stub.pool.name) ?? new TournamentSaveData();
         }
+    }
+
+    /// <summary>
+    /// The scenario the Menu scene offers: two chases with their star goals (India's opener is
+    /// cricketer 2).
+    /// </summary>
+    public const string ScenarioName = "Chase Masters";
+
+    static SequenceMatchesData Scenario()
+    {
+        return new SequenceMatchesData { name = ScenarioName, matches = {
+            Chase(2, 5, 30, new StarGoal { type = Condition.ConditionType.ChaseTarget, targetValue = 30 },
+                new StarGoal { type = Condition.ConditionType.BallsLeft, targetValue = 6 },
+                new StarGoal { type = Condition.ConditionType.WicketsLost, targetValue = 2 }),
+            Chase(4, 10, 80, new StarGoal { type = Condition.ConditionType.ChaseTarget, targetValue = 80 },
+                new StarGoal { type = Condition.ConditionType.PlayerScore, targetValue = 30, secondaryValue = 2 },
+                new StarGoal { type = Condition.ConditionType.BallsTaken, targetValue = 48 }) } };
+    }
+
+    /// <summary>
+    /// India chasing a target against the team with that ID, overs and difficulty fixed.
+    /// </summary>
+    static StarredMatch Chase(int against, int overs, int target, params StarGoal[] goals)
+    {
+        Match m = new Match { chasing = new TournamentTeam(MasterList.GetTeam(1)), defending = new TournamentTeam(MasterList.GetTeam(against)),
+            tournamentName = ScenarioName, overs = overs, oversUnchangeable = true, setDifficultyUnchangeable = true };
+        m.GetInning().target = target;
+        return new StarredMatch { match = m, goals = goals.ToList() };
     }
 
     static bool Locked(int id)
@@ -286,8 +331,18 @@ public static partial class Scenes
         overs.tournamentSetup = choose;
         overs.gameObject.AddComponent<Button>().onClick.AddListener(overs.Toggle);
         Btn("Start", canvas, fromTournament.Trigger, () => UnityEngine.SceneManagement.SceneManager.LoadScene("Game"));
-        Btn("Continue", canvas, () => UnityEngine.SceneManagement.SceneManager.LoadScene("Game"))
-            .gameObject.SetActive(TournamentData.saveData != null && PlayerData.currentTournaments.Exists(t => t.tournament.name == TournamentName && !t.tournament.tournamentComplete));
+        GameObject resume = Btn("Continue", canvas, () => UnityEngine.SceneManagement.SceneManager.LoadScene("Game")).gameObject;
+        // A scenario: the saved one of that name or a new one, its current match set by SetTeamsForMatch.
+        SetTeamsForMatch scenarioTeams = Make<SetTeamsForMatch>("ScenarioTeams", r);
+        scenarioTeams.enabled = false; // only its Trigger is used here
+        Button scenario = Btn("Scenario", canvas, () =>
+        {
+            SeqData.sequence = PlayerData.currentSequenceMatches.Find(s => s.name == ScenarioName);
+            if (SeqData.sequence == null) PlayerData.currentSequenceMatches.Add(SeqData.sequence = Scenario());
+            // A match played before (lost, or the last one) starts over; its goals stay.
+            if (SeqData.sequence.LastPlayedMatch().isMatchComplete) SeqData.sequence.GetCurrentMatch().match = Scenario().matches[SeqData.sequence.currentMatch].match;
+            PlayerData.currentTournamentType = PlayerData.TournamentType.Sequence;
+        }, scenarioTeams.Trigger, () => UnityEngine.SceneManagement.SceneManager.LoadScene("Game"));
         Make<ShowHideGooglePlayGames>("GooglePlayGames", canvas);
         GoScene("Campaign", canvas, "Campaign").gameObject.AddComponent<HideIfDorvoniasNotPlayed>();
 
@@ -301,12 +356,20 @@ public static partial class Scenes
         Setting(settings, "Mute", "muteAll", () => mute.AddComponent<SetMute>());
         Setting(settings, "Quality", "quality", null, new[] { 0, 1, 2 });
         Btn("DeleteTournaments", settings, SettingsOptions.sDeleteAllTournaments);
-        Btn("DeleteScenarios", settings, () => SettingsOptions.sDeleteSequence(PlayerData.currentSequenceMatches.Count > 0 ? PlayerData.currentSequenceMatches[0].name : ""));
+        Btn("DeleteScenarios", settings, () => SettingsOptions.sDeleteSequence(ScenarioName));
         SaveFileDataBox box = Make<SaveFileDataBox>("SaveFile", settings);
         box.restoreFileButton.onClick.AddListener(SettingsOptions.sDeleteSaveData);
         box.restoreFileButton.gameObject.SetActive(false);
-        box.Set("SAVE FILE", PlayerData.xpa.GetXP() + " XP, " + PlayerData.credits + " CR");
         root.SetActive(true);
+
+        // Once the save is in (Awake) and the tournament caught up: Continue, the scenario's stars, the save file.
+        Host.Post(() =>
+        {
+            resume.SetActive(TournamentData.saveData.hasSetData && !TournamentData.saveData.tournament.tournamentComplete);
+            SequenceMatchesData saved = PlayerData.currentSequenceMatches.Find(s => s.name == ScenarioName);
+            Label("Stars", scenario.transform, ScenarioName + ": " + (saved == null ? "new" : saved.starsEarned + " stars, match " + (saved.currentMatch + 1) + "/" + saved.matches.Count));
+            box.Set("SAVE FILE", PlayerData.xpa.GetXP() + " XP, " + PlayerData.credits + " CR");
+        });
     }
 
     /// <summary>

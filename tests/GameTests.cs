@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -75,8 +77,37 @@ public class GameTests
     }
 
     [Fact]
-    public void Job20_MatchSetup_LockedInTournament_FreeInCampaign()
+    public void Job19_Tournament_LosingRun_Defeat()
     {
+        Menu();
+        Click("Menu/Canvas/Start");
+        for (int i = 0; Host.SceneName != "Defeat"; i++)
+        {
+            Assert.Equal("Game", Host.SceneName);
+            Assert.True(i < 4, "more matches than the tournament holds");
+            PlayMyMatch(false);
+            if (Host.SceneName == "Menu") Click("Menu/Canvas/Continue");
+        }
+        TournamentPool t = TournamentData.saveData.tournament;
+        Assert.NotEqual("India", t.tournamentWinner.ToString());
+        Assert.Equal("Winner: " + t.tournamentWinner, Text("Defeat/Canvas/Winner"));
+        Host.Wait(1.5f);
+        Click("Defeat/Canvas/Menu");
+        Assert.True(TournamentData.saveData.tournament.tournamentComplete);
+        Assert.False(Host.Find("Menu/Canvas/Continue").activeSelf);
+    }
+
+    [Fact]
+    public void Job20_MatchSetup_LockedInTournament_FreeInCampaign_DebugPoolOnItsOwn()
+    {
+        // Started on its own: the scene's debug pool, overs and difficulty free.
+        TestGame.Fresh();
+        TestGame.Start("Game");
+        Assert.Equal("India vs Australia", Text("Game/Canvas/Match/text"));
+        Click("Game/Canvas/Setup/Overs", "Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
+        Assert.Matches("^India vs Australia \\((India|Australia) won\\)$", Text("Game/Canvas/Match/text"));
+        Assert.True(PlayerData.xpa.GetLastMatchCR() > 0);
+
         Menu();
         Click("Menu/Canvas/Difficulty", "Menu/Canvas/Start");
         Assert.Equal("Professional", Text("Game/Canvas/Setup/Difficulty/textDisplay"));
@@ -124,9 +155,36 @@ public class GameTests
     }
 
     [Fact]
+    public void Job21_Scenario_StarGoalsCountedSequenceMovesOnSaved_Job24_DeleteScenario()
+    {
+        Menu();
+        Assert.Equal("Chase Masters: new", Text("Menu/Canvas/Scenario/Stars"));
+        Click("Menu/Canvas/Scenario");
+        Assert.Equal("India vs Australia", Text("Game/Canvas/Match/text"));
+        Assert.Equal("5 Overs", Text("Game/Canvas/Setup/Overs/textDisplay"));
+        Assert.False(Host.Click("Game/Canvas/Setup/Overs") || Host.Click("Game/Canvas/Setup/Difficulty"));
+        Click("Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
+        SequenceMatchesData seq = SeqData.sequence;
+        Inning chase = seq.matches[0].match.inning;
+        Assert.Equal(Match.MatchOutcome.Chasing, seq.matches[0].match.outcome);
+        bool[] goals = { chase.chasingStats.CalculateTotalScore() >= 30, 30 - chase.GetBallsBowled() >= 6, chase.chasingStats.wicketsFallen <= 2 };
+        Assert.Equal(goals, seq.matches[0].goals.Select(g => g.isComplete));
+        Assert.Equal(goals.Count(g => g), seq.starsEarned);
+        Assert.Equal(1, seq.currentMatch);
+        Click("Game/Canvas/Result/Continue");
+        Assert.Equal("Chase Masters: " + seq.starsEarned + " stars, match 2/2", Text("Menu/Canvas/Scenario/Stars"));
+        Assert.True(SaveLoad.Load());
+        Assert.Equal(seq.starsEarned, PlayerData.currentSequenceMatches.Single().starsEarned);
+        Click("Menu/Canvas/Settings/DeleteScenarios");
+        Assert.True(SaveLoad.Load());
+        Assert.Empty(PlayerData.currentSequenceMatches);
+    }
+
+    [Fact]
     public void Job17_AdModuloRules()
     {
         Menu();
+        Host.WwwMap = "http://crosspromo.local/=" + Path.Combine(Path.GetDirectoryName(Source()), "..", "example", "CrossPromo");
         Click("Menu/Canvas/Start");
         AdAfterFirstInning.timesFinishedFirstInning = 0;
         AdAfterFirstInning.adsInSession = 0;
@@ -140,9 +198,16 @@ public class GameTests
         }
         Assert.Equal(1, AdAfterFirstInning.adsInSession);
         WatchAdEarnCredit.matchesTriggerPostGame = 0;
-        PlayMyMatch(false);
+        Click("Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
         Assert.Equal(1, WatchAdEarnCredit.matchesTriggerPostGame);
+        // (1 + crosspromooff 1) % crosspromomod 2 == 0: an image of the shipped list, its link opened.
+        Assert.Equal("http://crosspromo.local/blank.png", Host.Find("Game/Canvas/CrossPromo/image").GetComponent<RawImage>().texture.name);
+        Click("Game/Canvas/CrossPromo");
+        Assert.Contains(Host.Log, l => l.StartsWith("OpenURL: https://play.google.com/store/apps/details?id=com.example.promo"));
+        Host.WwwMap = "";
     }
+
+    static string Source([CallerFilePath] string path = "") { return path; }
 
     [Fact]
     public void Job24_Settings_ToggleCycleMuteEffectsAndDeletes()
@@ -160,6 +225,11 @@ public class GameTests
         Click("Menu/Canvas/Settings/DeleteTournaments");
         Assert.True(SaveLoad.Load());
         Assert.Empty(PlayerData.currentTournaments);
+        Assert.True(PlayerData.credits > 0);
+        Click("Menu/Canvas/Settings/SaveFile/restoreFileButton");
+        Assert.True(SaveLoad.Load());
+        Assert.Equal(0, PlayerData.credits);
+        Assert.Empty(PlayerData.xpa.xp);
     }
 
     [Fact]
