@@ -31,6 +31,7 @@ public static partial class Scenes
         CC cc = Make<CC>("CC");
         player.superbar.heading.transform.SetParent(player.superbar.dialogueBox.transform);
         player.superbar.message.transform.SetParent(player.superbar.dialogueBox.transform);
+        Btn("Close", player.superbar.dialogueBox.transform, player.superbar.CloseDialogueBox);
         player.superbar.dialogueBox.SetActive(false);
 
         GameObject root = new GameObject("Menus");
