@@ -262,4 +262,95 @@ public class GameTests
         Assert.Equal(new Color(0.05f, 0.5f, 0.05f), pct.color);
         Assert.False(Host.Find("Menu/Canvas/GooglePlayGames").activeSelf);
     }
+
+    /// <summary>Ordered "chasing-defending" team IDs of a stage's matches.</summary>
+    static string[] Sides(Group g) { return g.matches.Select(m => m.chasing.team.ID + "-" + m.defending.team.ID).ToArray(); }
+
+    [Fact]
+    public void TournamentRules_RoundRobinTwiceTopTwoByWinsCrossSemisFinalWinner()
+    {
+        TestGame.Fresh();
+        TestGame.Start("Menu");
+        TournamentPool pool = new TournamentPool { name = "Cup", myTeam = MasterList.GetTeam(1).info, matchesAgainstEachTeamInGroup = 2 };
+        pool.groups.Add(new Group { name = "A", teamIDs = { 1, 2, 3 } });
+        pool.groups.Add(new Group { name = "B", teamIDs = { 49, 50, 51 } });
+        pool.groups.Add(new Group { name = "Semi-Finals" });
+        pool.groups.Add(new Group { name = "Final" });
+        TournamentSaveData s = TournamentData.saveData = new TournamentSaveData();
+        s.SetData(pool);
+        TournamentPool t = s.tournament;
+        Assert.Empty(pool.groups[0].matches);
+        Assert.Equal(1, s.GetMyTeam().team.ID);
+        Assert.Equal(6, s.GetMatchTeams().Count);
+        foreach (Group g in t.groups.Take(2)) // each pair twice, each side chasing once
+            Assert.Equal(g.teamIDs.SelectMany(a => g.teamIDs.Where(b => b != a).Select(b => a + "-" + b)).OrderBy(x => x), Sides(g).OrderBy(x => x));
+        // Every match: the higher ID wins, so the tables run against the groups' order.
+        void Play(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Assert.True(s.ProcessKnockoutStages());
+                Match m = s.GetCurrentMatch();
+                Assert.False(m.isMatchComplete);
+                m.outcome = m.chasing.team.ID > m.defending.team.ID ? Match.MatchOutcome.Chasing : Match.MatchOutcome.Defending;
+                m.FinishMatch();
+                s.MatchFinished();
+            }
+        }
+        Play(12);
+        Assert.Equal((1, 5), (s.currentGroup, s.currentMatch));
+        Assert.False(s.ProcessKnockoutStages());
+        Assert.Equal(new[] { "3-50", "51-2" }, Sides(t.groups[2]));
+        Assert.Equal((2, 0), (s.currentGroup, s.currentMatch));
+        Play(2);
+        Assert.False(s.ProcessKnockoutStages());
+        Assert.Equal(new[] { "50-51" }, Sides(t.groups[3]));
+        Play(1);
+        Assert.False(s.ProcessKnockoutStages());
+        Assert.Equal(51, t.tournamentWinner.team.ID);
+        Assert.False(t.tournamentComplete);
+        Assert.Equal((0, 4), (s.currentGroup, s.currentMatch)); // the player's last match
+        Assert.True(s.ProcessKnockoutStages());
+        Assert.True(t.tournamentComplete);
+    }
+
+    [Fact]
+    public void MatchAndScenarioRules_AutoplayByRatingsWithChance_StarGoalsMoveTheSequence()
+    {
+        TestGame.Fresh();
+        TestGame.Start("Menu");
+        TournamentTeam india = new TournamentTeam(MasterList.GetTeam(1)), aus = new TournamentTeam(MasterList.GetTeam(2)), sharks = new TournamentTeam(MasterList.GetTeam(49));
+        int Wins(TournamentTeam a, TournamentTeam b) => Enumerable.Range(0, 40).Count(i =>
+        {
+            Match m = i % 2 == 0 ? new Match { chasing = a, defending = b } : new Match { chasing = b, defending = a };
+            m.AutoplayMatch();
+            Assert.True(m.isMatchComplete);
+            Assert.Equal(m.inning.chasingStats.CalculateTotalScore() >= m.inning.target, m.outcome == Match.MatchOutcome.Chasing);
+            Assert.InRange(m.inning.GetBallsBowled(), 1, 60);
+            return (m.outcome == Match.MatchOutcome.Chasing ? m.chasing : m.defending) == a;
+        });
+        Assert.InRange(Wins(india, sharks), 34, 40);
+        Assert.InRange(Wins(india, aus), 10, 30);
+        // A chase under way goes on after its target.
+        Match part = new Match { chasing = india, defending = sharks, overs = 5 };
+        part.GetInning().target = 400;
+        part.AutoplayMatch();
+        Assert.Equal((400, Match.MatchOutcome.Defending), (part.inning.target, part.outcome));
+
+        StarGoal wickets = new StarGoal { type = Condition.ConditionType.WicketsLost, targetValue = 2 };
+        StarGoal runs = new StarGoal { type = Condition.ConditionType.ChaseTarget, targetValue = 30 };
+        StarGoal balls = new StarGoal { type = Condition.ConditionType.BallsTaken, targetValue = 24 };
+        StarGoal left = new StarGoal { type = Condition.ConditionType.BallsLeft, targetValue = 6 };
+        SequenceMatchesData seq = new SequenceMatchesData { matches = { new StarredMatch { goals = { wickets, runs, balls } }, new StarredMatch { goals = { left } } } };
+        wickets.CheckGoalComplete(3); runs.CheckGoalComplete(29); balls.CheckGoalComplete(25);
+        seq.MatchFinished();
+        Assert.Equal((0, 0), (seq.currentMatch, seq.starsEarned));
+        wickets.CheckGoalComplete(2); runs.CheckGoalComplete(31); balls.CheckGoalComplete(25); wickets.CheckGoalComplete(5);
+        Assert.Equal(new[] { true, true, false }, seq.matches[0].goals.Select(g => g.isComplete));
+        seq.MatchFinished();
+        Assert.Equal((1, 2), (seq.currentMatch, seq.starsEarned));
+        left.CheckGoalComplete(6);
+        seq.MatchFinished();
+        Assert.Equal((1, 3), (seq.currentMatch, seq.starsEarned));
+    }
 }
