@@ -22,17 +22,14 @@ public static partial class Scenes
     /// </summary>
     static void BuildCampaign()
     {
-        MasterTeamList master = CampaignTeams();
+        MasterTeamList master = Teams();
 
         SetupMasterTeamList setup = Make<SetupMasterTeamList>("TeamsData");
         setup.masterList = master;
         setup.gameObject.AddComponent<TeamsData>();
         SetupPlayerData player = Make<SetupPlayerData>("PlayerData");
         CC cc = Make<CC>("CC");
-        player.superbar.heading.transform.SetParent(player.superbar.dialogueBox.transform);
-        player.superbar.message.transform.SetParent(player.superbar.dialogueBox.transform);
-        Btn("Close", player.superbar.dialogueBox.transform, player.superbar.CloseDialogueBox);
-        player.superbar.dialogueBox.SetActive(false);
+        Dialog(player.superbar);
 
         GameObject root = new GameObject("Menus");
         root.SetActive(false);
@@ -77,21 +74,15 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// The "Campaign" league of Team objects from Data/Teams/Campaign, made once and kept alive.
+    /// The leagues' Team objects, made once and kept alive.
     /// </summary>
-    static MasterTeamList CampaignTeams()
+    static MasterTeamList Teams()
     {
         if (MasterList.masterList) return MasterList.masterList;
         MasterTeamList master = Make<MasterTeamList>("Teams");
         UnityEngine.Object.DontDestroyOnLoad(master.gameObject);
-        League league = new League { name = "Campaign" };
-        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Data", "Teams", "Campaign"), "*.txt").OrderBy(f => f))
-        {
-            Team team = Make<Team>(Path.GetFileNameWithoutExtension(file), master.transform);
-            team.teamDataFile = new TextAsset(File.ReadAllText(file));
-            league.teams.Add(team);
-        }
-        master.leagues.Add(league);
+        master.leagues.Add(LoadLeague("International", master.transform));
+        master.leagues.Add(LoadLeague("Campaign", master.transform));
         return master;
     }
 

@@ -34,30 +34,17 @@ public static partial class Scenes
 
     /// <summary>
     /// The team data and master list, kept across scenes: built once a run (both leagues); a list
-    /// that is in already (the campaign's) is reused and given the International league.
+    /// that is in already (the campaign's) is reused.
     /// </summary>
     static MasterTeamList TeamList(Transform parent)
     {
         MasterTeamList list = MasterList.masterList;
         if (!list)
         {
-            list = Make<MasterTeamList>("MasterList");
-            UnityEngine.Object.DontDestroyOnLoad(list.gameObject);
-            list.leagues.Add(LoadLeague("International", list.transform));
-            list.leagues.Add(LoadLeague("Campaign", list.transform));
+            list = Teams();
             Make<SetupMasterTeamList>("SetupMasterTeamList", parent).masterList = list;
             Make<TeamsData>("TeamsData", parent);
             list.gameObject.SetActive(true);
-        }
-        else if (list.GetLeagueFromName("International") == null)
-        {
-            League league = LoadLeague("International", list.transform);
-            list.leagues.Add(league);
-            foreach (Team t in league.teams)
-            {
-                t.Load(false);
-                MasterList.teamDatabase[t.info.ID] = t;
-            }
         }
         return list;
     }
@@ -254,9 +241,8 @@ public static partial class Scenes
         return MasterList.GetTeam(id).info.cost > 0 && !PlayerData.purchasedTeams.Contains(id) && !PlayerData.unlockedTeams.Contains(id);
     }
 
-    static Superbar Dialog(Transform parent)
+    static Superbar Dialog(Superbar bar)
     {
-        Superbar bar = Share(Make<Superbar>("Superbar", parent));
         bar.heading.transform.SetParent(bar.dialogueBox.transform);
         bar.message.transform.SetParent(bar.dialogueBox.transform);
         Btn("Close", bar.dialogueBox.transform, bar.CloseDialogueBox);
@@ -291,7 +277,7 @@ public static partial class Scenes
         }
         Share(SCAdvertisement.Instance);
         SetupPlayerData data = Make<SetupPlayerData>("PlayerData", r);
-        data.superbar = Dialog(r);
+        data.superbar = Dialog(Share(Make<Superbar>("Superbar", r)));
         MasterTeamList list = TeamList(r);
         Make<UnityAnalyticsIntegration>("Analytics", r);
         GameObject mute = Make<SetMute>("Mute", r).gameObject;
