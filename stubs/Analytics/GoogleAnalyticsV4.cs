@@ -1,4 +1,4 @@
-// Stand-in for Google Analytics (GoogleAnalyticsV4 plug-in); not the service: events go to the debug log.
+// Stand-in for the GoogleAnalyticsV4 plug-in; not the service: events go to the debug log.
 using UnityEngine;
 
 /// <summary>The analytics component; the scene's instance registers itself on Awake.</summary>

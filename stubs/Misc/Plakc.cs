@@ -1,11 +1,9 @@
-// Stand-in for the Plakc plug-in; not the plug-in: a plain replacement that records set-up and console state.
+// Stand-in for the Plakc plug-in; not the plug-in: a plain replacement that records its set-up.
 namespace Plakc
 {
     public static class Console
     {
-        public static bool Disabled { get; private set; }
-
-        public static void Disable() { Disabled = true; }
+        public static void Disable() { }
     }
 }
 

@@ -45,7 +45,7 @@ namespace PlayFab.ClientModels
     public class ItemInstance { public string ItemId; }
 
     /// <summary>Recharge state of a currency: its cap and the seconds until the next unit.</summary>
-    public class VirtualCurrencyRechargeTime { public int RechargeMax; public DateTime RechargeTime; public int SecondsToRecharge; }
+    public class VirtualCurrencyRechargeTime { public int RechargeMax; public int SecondsToRecharge; }
 
     public class PurchaseItemRequest { public string ItemId; public string VirtualCurrency; public int Price; public string StoreId; }
     public class PurchaseItemResult { public List<ItemInstance> Items; }
@@ -60,9 +60,9 @@ namespace PlayFab.ClientModels
         public ScriptExecutionError Error;
     }
 
-    public class LogStatement { public string Level; public object Message; }
-    public class ScriptExecutionError { public string Error; public string Message; public string StackTrace; }
+    public class LogStatement { public object Message; }
+    public class ScriptExecutionError { public string Message; public string StackTrace; }
 
     public class WriteClientPlayerEventRequest { public string EventName; public Dictionary<string, object> Body; public DateTime? Timestamp; }
-    public class WriteEventResponse { public string EventId; }
+    public class WriteEventResponse { }
 }

@@ -48,7 +48,7 @@ namespace PlayFab
 
         public static void WritePlayerEvent(WriteClientPlayerEventRequest request, Action<WriteEventResponse> resultCallback, Action<PlayFabError> errorCallback)
         {
-            Send(() => new WriteEventResponse { EventId = Guid.NewGuid().ToString("N") }, resultCallback, errorCallback);
+            Send(() => new WriteEventResponse(), resultCallback, errorCallback);
         }
 
         /// <summary>The server handles the request now; the answer (result or error) is posted to the next frame.</summary>
@@ -63,10 +63,7 @@ namespace PlayFab
             else
                 try { result = handle(); } catch (PlayFabServer.Refused r) { error = r.error; }
 
-            Host.Post(() => {
-                if (error != null) { if (errorCallback != null) errorCallback(error); }
-                else if (resultCallback != null) resultCallback(result);
-            });
+            Host.Post(() => { if (error != null) errorCallback(error); else resultCallback(result); });
         }
     }
 

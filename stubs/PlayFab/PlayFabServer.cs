@@ -163,7 +163,7 @@ namespace PlayFab
                 VirtualCurrencyRechargeTimes = Data.VirtualCurrencies.Where(c => c.Value.RechargeSeconds > 0).ToDictionary(c => c.Key, c => {
                     DateTime from;
                     int seconds = c.Value.RechargeSeconds - (p.RechargeFrom.TryGetValue(c.Key, out from) ? (int)(DateTime.UtcNow - from).TotalSeconds : 0);
-                    return new VirtualCurrencyRechargeTime { RechargeMax = c.Value.RechargeMax, SecondsToRecharge = seconds, RechargeTime = DateTime.UtcNow.AddSeconds(seconds) };
+                    return new VirtualCurrencyRechargeTime { RechargeMax = c.Value.RechargeMax, SecondsToRecharge = seconds };
                 })
             });
         }
@@ -237,11 +237,11 @@ namespace PlayFab
             });
 
             if (value == null)
-                result.Error = new ScriptExecutionError { Error = "CloudScriptNotFound", Message = "No cloud function named " + request.FunctionName };
+                result.Error = new ScriptExecutionError { Message = "No cloud function named " + request.FunctionName };
             else
             {
                 result.FunctionResult = new CloudValue(value);
-                result.Logs.Add(new LogStatement { Level = "Info", Message = request.FunctionName + " " + a.ToString(Formatting.None) + " -> " + result.FunctionResult });
+                result.Logs.Add(new LogStatement { Message = request.FunctionName + " " + a.ToString(Formatting.None) + " -> " + result.FunctionResult });
             }
             return result;
         }

@@ -43,8 +43,7 @@ namespace UnityEngine
     /// <summary>An animation: playing only records that it played.</summary>
     public class Animation : Behaviour
     {
-        public int timesPlayed;
-        public bool Play(PlayMode mode) { timesPlayed++; return true; }
+        public bool Play(PlayMode mode) { return true; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

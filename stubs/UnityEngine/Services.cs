@@ -61,7 +61,6 @@ namespace UnityEngine
         /// <summary>Index of the current scene in the order the scenes were registered.</summary>
         public static int loadedLevel { get { return Host.sceneIndex; } }
         public static void LoadLevel(string name) { Host.LoadScene(name); }
-        public static void LoadLevel(int index) { Host.LoadScene(index); }
         /// <summary>No browser here: logs the address.</summary>
         public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
     }
