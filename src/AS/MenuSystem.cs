@@ -59,9 +59,9 @@ namespace AS
                     CloseCurrentMenu();
                 }
             }
-            else if (currentMenu != null && currentMenu.gameObject.activeSelf)
+            else
             {
-                currentMenu.Close();
+                Leave(currentMenu);
             }
 
             opened.Add(new KeyValuePair<MenuGroup, object[]>(menu, parameters));
@@ -108,10 +108,7 @@ namespace AS
         {
             MenuGroup menu = currentMenu;
             opened.RemoveAt(opened.Count - 1);
-            if (menu.gameObject.activeSelf)
-            {
-                menu.Close();
-            }
+            Leave(menu);
         }
 
         /// <summary>
@@ -120,11 +117,19 @@ namespace AS
         public void ReloadScreen()
         {
             MenuGroup menu = currentMenu;
-            if (menu.gameObject.activeSelf)
+            Leave(menu);
+            Show(menu, opened[opened.Count - 1].Value);
+        }
+
+        /// <summary>
+        /// Closes a menu that is still showing (hideAllPanels may have hidden it already).
+        /// </summary>
+        static void Leave(MenuGroup menu)
+        {
+            if (menu != null && menu.gameObject.activeSelf)
             {
                 menu.Close();
             }
-            Show(menu, opened[opened.Count - 1].Value);
         }
 
         /// <summary>

@@ -85,6 +85,11 @@ namespace UnityEngine
 
         internal static void LoadScene(int index) { LoadScene(index >= 0 && index < scenes.Count ? scenes[index].name : "#" + index); }
 
+        static void LoadPending()
+        {
+            if (pendingScene != null) { string s = pendingScene; pendingScene = null; DoLoad(s); }
+        }
+
         static void DoLoad(string name)
         {
             int index = scenes.FindIndex(s => s.name == name);
@@ -122,7 +127,7 @@ namespace UnityEngine
             toDestroy.Clear();
             inFrame = false;
             keysDown.Clear();
-            if (pendingScene != null) { string s = pendingScene; pendingScene = null; DoLoad(s); }
+            LoadPending();
         }
 
         /// <summary>Runs frames until the game clock has advanced the given seconds.</summary>
@@ -157,7 +162,7 @@ namespace UnityEngine
             inFrame = true;
             b.onClick.Invoke();
             inFrame = was;
-            if (!inFrame && pendingScene != null) { string s = pendingScene; pendingScene = null; DoLoad(s); }
+            if (!inFrame) LoadPending();
             return true;
         }
 
