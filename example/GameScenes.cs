@@ -185,7 +185,7 @@ public static partial class Scenes
 
         // The match is played with the teams SetTeamsForMatch set up.
         Btn("Play", setup, () => { MatchData.match.chasing = teams.chasing; MatchData.match.defending = teams.defending; MatchData.match.AutoplayMatch(); });
-        Btn("WinMatch", setup, fromTournament.WinMatch);
+        if (TournamentData.saveData.tournament != null) Btn("WinMatch", setup, fromTournament.WinMatch);
         Btn("Finish", setup, save.Trigger, () => { setup.gameObject.SetActive(false); result.gameObject.SetActive(true); },
             Make<WatchAdEarnCredit>("PostGameAd", r).TriggerPostGameAd, () => promo.Show());
         root.SetActive(true);
@@ -269,13 +269,15 @@ public static partial class Scenes
         GameObject root = new GameObject("Menu");
         root.SetActive(false);
         Transform r = root.transform;
-        if (!SCAdvertisement.Instance)
+        // The ad object kept across scenes (the campaign's own goes with its scene).
+        SCAdvertisement ads = SCAdvertisement.Instance;
+        if (!ads)
         {
-            SCAdvertisement ads = Make<SCAdvertisement>("Ads");
+            ads = Make<SCAdvertisement>("Ads");
             UnityEngine.Object.DontDestroyOnLoad(ads.gameObject);
             ads.gameObject.SetActive(true);
         }
-        Share(SCAdvertisement.Instance);
+        Share(ads);
         SetupPlayerData data = Make<SetupPlayerData>("PlayerData", r);
         data.superbar = Dialog(Share(Make<Superbar>("Superbar", r)));
         MasterTeamList list = TeamList(r);
@@ -328,6 +330,7 @@ public static partial class Scenes
             // A match played before (lost, or the last one) starts over; its goals stay.
             if (SeqData.sequence.LastPlayedMatch().isMatchComplete) SeqData.sequence.GetCurrentMatch().match = Scenario().matches[SeqData.sequence.currentMatch].match;
             PlayerData.currentTournamentType = PlayerData.TournamentType.Sequence;
+            TournamentData.saveData = new TournamentSaveData(); // no tournament match in the Game scene
         }, scenarioTeams.Trigger, () => UnityEngine.SceneManagement.SceneManager.LoadScene("Game"));
         Make<ShowHideGooglePlayGames>("GooglePlayGames", canvas);
         GoScene("Campaign", canvas, "Campaign").gameObject.AddComponent<HideIfDorvoniasNotPlayed>();

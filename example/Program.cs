@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The host: Unity's part for the game's scripts. It registers the scenes (built in code), loads the
-/// campaign and reads typed commands: click &lt;path&gt;, key &lt;KeyCode&gt;, wait &lt;seconds&gt;, screen, quit.
+/// campaign (or the scene named after the save folder) and reads typed commands: click &lt;path&gt;, key &lt;KeyCode&gt;, wait &lt;seconds&gt;, screen, quit.
 /// </summary>
 public static class Program
 {
@@ -14,7 +14,7 @@ public static class Program
         Host.DataPath = args.Length > 0 ? Path.GetFullPath(args[0]) : Path.Combine(Directory.GetCurrentDirectory(), "save");
         Directory.CreateDirectory(Host.DataPath);
         Scenes.Register();
-        Host.LoadScene("Campaign");
+        Host.LoadScene(args.Length > 1 ? args[1] : "Campaign");
         Host.Wait(1f);
         Console.WriteLine("Commands: click <path>, key <KeyCode>, wait <seconds>, screen, quit");
         string line;

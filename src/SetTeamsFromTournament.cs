@@ -121,7 +121,7 @@ public class SetTeamsFromTournament : MonoBehaviour {
 
 
         // When knockout processing returns false, the walk repeats if the next match does not
-        // involve the player, then the scene reloads.
+        // involve the player, then the tournament is saved and the scene reloads.
         if (!TournamentData.saveData.ProcessKnockoutStages())
         {
             Debug.Log("\t Processed Knockout Stages");
@@ -133,6 +133,7 @@ public class SetTeamsFromTournament : MonoBehaviour {
                 LoopThrough();
             }
 
+            SaveLoad.Save();
             SceneManager.LoadScene(Application.loadedLevel);
         }
         else

@@ -54,7 +54,13 @@ public class GameTests
     [Fact]
     public void Job19_Tournament_AutoplaysOthers_KnockoutFinal_Champions()
     {
-        Menu();
+        // Server settings served: each later load uses them at once, before the tournament walk.
+        TestGame.Fresh();
+        Directory.CreateDirectory(Path.Combine(Host.DataPath, "temp"));
+        File.WriteAllText(Path.Combine(Host.DataPath, "temp", "set.txt"), "version,3\n");
+        Host.WwwMap = "http://settings.example/=" + Host.DataPath;
+        SaveLoad.Save();
+        TestGame.Start("Menu");
         Click("Menu/Canvas/Overs", "Menu/Canvas/Start");
         Assert.Equal("Game", Host.SceneName);
         TournamentPool t = TournamentData.saveData.tournament;
@@ -72,8 +78,9 @@ public class GameTests
         Assert.StartsWith("KOHLI", Host.Find("Champions/Fielders/Name1").GetComponent<TextMesh>().text);
         Host.Wait(1.5f);
         Click("Champions/Canvas/Menu");
+        Assert.Equal("Menu", Host.SceneName);
         Assert.True(TournamentData.saveData.tournament.tournamentComplete);
-        Assert.Contains(SaveLoad.Load() ? PlayerData.currentTournaments : null, s => s.tournament.tournamentComplete);
+        Assert.False(Host.Find("Menu/Canvas/Continue").activeSelf);
     }
 
     [Fact]
@@ -114,20 +121,18 @@ public class GameTests
         Assert.False(Host.Click("Game/Canvas/Setup/Difficulty"));
         Assert.False(Host.Click("Game/Canvas/Setup/Overs"));
 
-        // A campaign match: overs fixed, difficulty free.
-        TournamentTeam my = new TournamentTeam(MasterList.GetTeam(49)), their = new TournamentTeam(MasterList.GetTeam(50));
-        AS.Campaign.myTeam = my; AS.Campaign.theirTeam = their;
-        Match match = new Match { chasing = my, defending = their, tournamentName = "Campaign", overs = 5, oversUnchangeable = true };
-        TournamentPool pool = new TournamentPool { name = "Campaign", myTeam = my.team, overs = 5, difficultyChangeable = true, chooseTeamsFromNextMatchOnly = true };
-        pool.teams.Add(my); pool.teams.Add(their);
-        pool.groups.Add(new Group { name = "Campaign", matches = { match } });
-        TournamentData.saveData = new TournamentSaveData { tournament = pool };
-        MatchData.match = match;
+        // A campaign match: overs fixed, the season's difficulty over the Menu's choice; a daily
+        // challenge's (none of its own) free.
+        new AS.Campaign(true, 49).StartMatch(74, 5, 50, "Amateur", 11, true);
+        TestGame.Start("Game");
+        Assert.Equal("Amateur", Text("Game/Canvas/Setup/Difficulty/textDisplay"));
+        Assert.False(Host.Click("Game/Canvas/Setup/Difficulty"));
+        new AS.Campaign(true, 49).StartMatch(74, 5, 50, null, 11, true);
         TestGame.Start("Game");
         Assert.Equal("Sydney Sharks vs Melbourne City", Text("Game/Canvas/Match/text"));
         Assert.Equal("5 Overs", Text("Game/Canvas/Setup/Overs/textDisplay"));
         Click("Game/Canvas/Setup/Difficulty");
-        Assert.Equal("Legend", Text("Game/Canvas/Setup/Difficulty/textDisplay"));
+        Assert.Equal("Professional", Text("Game/Canvas/Setup/Difficulty/textDisplay"));
         Assert.Equal("Scoreboard_Campaign", Host.Find("Game/Scoreboard").GetComponent<MeshRenderer>().sharedMaterial.name);
         Click("Game/Canvas/Setup/WinMatch", "Game/Canvas/Setup/Finish", "Game/Canvas/Result/Continue");
         Assert.Equal("Campaign", Host.SceneName);
@@ -158,11 +163,13 @@ public class GameTests
     public void Job21_Scenario_StarGoalsCountedSequenceMovesOnSaved_Job24_DeleteScenario()
     {
         Menu();
+        Click("Menu/Canvas/Start");
+        PlayMyMatch(true); // a tournament in progress
         Assert.Equal("Chase Masters: new", Text("Menu/Canvas/Scenario/Stars"));
         Click("Menu/Canvas/Scenario");
         Assert.Equal("India vs Australia", Text("Game/Canvas/Match/text"));
         Assert.Equal("5 Overs", Text("Game/Canvas/Setup/Overs/textDisplay"));
-        Assert.False(Host.Click("Game/Canvas/Setup/Overs") || Host.Click("Game/Canvas/Setup/Difficulty"));
+        Assert.False(Host.Click("Game/Canvas/Setup/Overs") || Host.Click("Game/Canvas/Setup/Difficulty") || Host.Click("Game/Canvas/Setup/WinMatch"));
         Click("Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
         SequenceMatchesData seq = SeqData.sequence;
         Inning chase = seq.matches[0].match.inning;
@@ -183,7 +190,13 @@ public class GameTests
     [Fact]
     public void Job17_AdModuloRules()
     {
-        Menu();
+        // Into the Menu from the campaign's home: the ads started there are the ones shown.
+        TestGame.Fresh();
+        TestGame.Start("Campaign");
+        Click("Menus/Menu_ChooseTeam/cardsParent/btnSelectTeamPrototype(Clone)", "Menus/Menu_ChooseTeam/btnContinue");
+        Host.PressKey(KeyCode.Escape);
+        Host.Wait(1f);
+        Assert.True(SCAdvertisement.Instance.isReady);
         Host.WwwMap = "http://crosspromo.local/=" + Path.Combine(Path.GetDirectoryName(Source()), "..", "example", "CrossPromo");
         Click("Menu/Canvas/Start");
         AdAfterFirstInning.timesFinishedFirstInning = 0;

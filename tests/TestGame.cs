@@ -26,6 +26,7 @@ public static class TestGame
         Directory.CreateDirectory(Host.DataPath);
         Host.Reset(); // PlayerPrefs again, from the empty folder
         Host.Seed(1);
+        Host.WwwMap = "";
         PlayFabServer.Reset();
         PlayFabServer.Offline = false;
         Supersonic.NoVideoAvailable = false;

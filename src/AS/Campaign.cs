@@ -249,7 +249,7 @@ namespace AS
                 match.setDifficultyUnchangeable = true;
             }
 
-            TournamentPool pool = new TournamentPool() { name = "Campaign", myTeam = myTeam.team, difficulty = match.difficulty, difficultyChangeable = overrideDifficulty == null, overs = overs, chooseTeamsFromNextMatchOnly = true };
+            TournamentPool pool = new TournamentPool() { name = "Campaign", myTeam = myTeam.team, difficulty = match.difficulty, difficultyChangeable = overrideDifficulty == null, difficultyUnchangeable = overrideDifficulty != null, overs = overs, chooseTeamsFromNextMatchOnly = true };
             pool.teams.Add(myTeam);
             pool.teams.Add(theirTeam);
             pool.groups.Add(new Group() { name = "Campaign" });
