@@ -45,6 +45,7 @@ public static partial class Scenes
         Cards(root.GetComponentsInChildren<Menu_PlayerTokenUnlocked>()[0].tokenCardsParent, 6);
         Menu_Campaign campaign = root.GetComponentsInChildren<Menu_Campaign>()[0];
         campaign.prototypeMatchButton.transform.SetParent(campaign.gridMatches.transform);
+        campaign.txtSeasonProgress.gameObject.AddComponent<SetColorPercentage>().txt = campaign.txtSeasonProgress;
         Menu_ChooseTeam choose = root.GetComponentsInChildren<Menu_ChooseTeam>()[0];
         choose.btnSelectTeamPrototype.transform.SetParent(choose.cardsParent);
         Menu_Reward reward = root.GetComponentsInChildren<Menu_Reward>()[0];

@@ -14,7 +14,7 @@ public static partial class Scenes
     /// The tournament the Menu scene offers: the shipped International teams in one group, then a
     /// final of the top two.
     /// </summary>
-    public const string TournamentName = "World T20";
+    public const string TournamentName = "World T20 2016";
 
     /// <summary>
     /// The teams of a league folder, one Team object a file (in the order of their IDs).
@@ -183,8 +183,11 @@ public static partial class Scenes
         promo.gameObject.AddComponent<Button>().onClick.AddListener(promo.GoToAd);
         GoScene("Continue", result, back);
 
+        // The referee of the player's match: Play bats the chase through the batters' own methods with it.
+        MatchReferee referee = Make<MatchReferee>("MatchReferee", r);
+
         // The match is played with the teams SetTeamsForMatch set up.
-        Btn("Play", setup, () => { MatchData.match.chasing = teams.chasing; MatchData.match.defending = teams.defending; MatchData.match.AutoplayMatch(); });
+        Btn("Play", setup, () => { MatchData.match.chasing = teams.chasing; MatchData.match.defending = teams.defending; MatchData.match.AutoplayMatch(referee); });
         Btn("WinMatch", setup, fromTournament.WinMatch);
         Btn("Finish", setup, save.Trigger, () => { setup.gameObject.SetActive(false); result.gameObject.SetActive(true); },
             Make<WatchAdEarnCredit>("PostGameAd", r).TriggerPostGameAd, () => promo.Show());
@@ -332,6 +335,14 @@ public static partial class Scenes
         Make<ShowHideGooglePlayGames>("GooglePlayGames", canvas);
         GoScene("Campaign", canvas, "Campaign").gameObject.AddComponent<HideIfDorvoniasNotPlayed>();
 
+        // Google Play: the sign-in button while signed out; once signed in, the World T20 2016 batters leaderboard.
+        Btn("GoogleSignIn", canvas, GooglePlayGamesFunctions.SignIn).gameObject.AddComponent<ShowHideGooglePlayGames>().showIfNotSignedIn = true;
+        UI_WorldT20Leaderboard leaderboard = Make<UI_WorldT20Leaderboard>("WorldT20Leaderboard", canvas);
+        leaderboard.gameObject.AddComponent<ShowHideGooglePlayGames>();
+        Label("Heading", leaderboard.transform, TournamentName + " batters");
+        leaderboard.rowPrototype.teamChoose.team = null;
+        leaderboard.rowPrototype.gameObject.SetActive(false);
+
         Transform settings = new GameObject("Settings").transform;
         settings.SetParent(canvas);
         SettingsGraphics graphics = Make<SettingsGraphics>("Graphics", settings);
@@ -346,6 +357,16 @@ public static partial class Scenes
         SaveFileDataBox box = Make<SaveFileDataBox>("SaveFile", settings);
         box.restoreFileButton.onClick.AddListener(SettingsOptions.sDeleteSaveData);
         box.restoreFileButton.gameObject.SetActive(false);
+
+        // The tournament's state, shown once the save is in: complete after a finished one (this scene marks it so).
+        GameObject state = new GameObject("TournamentState");
+        state.transform.SetParent(canvas);
+        state.SetActive(false);
+        ShowHideWorldChampionsFinished finished = Make<ShowHideWorldChampionsFinished>("Finished", state.transform);
+        finished.hide = new[] { Label("InProgress", state.transform, TournamentName + " in progress").gameObject };
+        finished.show = new[] { Label("Complete", state.transform, TournamentName + " complete").gameObject };
+        finished.show[0].SetActive(false);
+        Host.Post(() => state.SetActive(TournamentData.saveData.tournament != null));
         root.SetActive(true);
 
         // Once the save is in (Awake) and the tournament caught up: Continue, the scenario's stars, the save file.
@@ -371,18 +392,18 @@ public static partial class Scenes
         fielders.fielderKits = Enumerable.Range(1, 3).Select(i => (Renderer)Make<MeshRenderer>("Kit" + i, fielders.transform)).ToArray();
         fielders.kitNames = Enumerable.Range(1, 3).Select(i => Make<TextMesh>("Name" + i, fielders.transform)).ToArray();
         Make<SetFielderKitsFromWinner>("Kits", r).captain = fielders;
+        // The kit names are 3D text with their renderer, coloured by SetTextColour.
+        foreach (TextMesh kitName in fielders.kitNames)
+        {
+            kitName.gameObject.AddComponent<MeshRenderer>().material = new Material { name = "KitNameFont" };
+            kitName.gameObject.AddComponent<SetTextColour>().textColour = Color.yellow;
+        }
         Transform canvas = new GameObject("Canvas").transform;
         canvas.SetParent(r);
         Text title = Label("Title", canvas, name == "Champions" ? "WORLD CHAMPIONS!" : "KNOCKED OUT");
         title.gameObject.AddComponent<ScaleFrom>();
         Text winner = Label("Winner", canvas, "Winner: " + TournamentData.saveData.tournament.tournamentWinner);
         winner.gameObject.AddComponent<A_ObjectSlideIntoPosition>();
-        ShowHideWorldChampionsFinished finished = Make<ShowHideWorldChampionsFinished>("Finished", canvas);
-        GameObject playing = Label("InProgress", canvas, "Tournament in progress").gameObject;
-        GameObject done = Label("Complete", canvas, "Tournament complete").gameObject;
-        done.SetActive(false);
-        finished.hide = new[] { playing };
-        finished.show = new[] { done };
         GameObject menu = GoScene("Menu", canvas, "Menu").gameObject;
         ShowAfterSeconds later = Make<ShowAfterSeconds>("ShowMenu", canvas);
         later.waitTime = 2f;

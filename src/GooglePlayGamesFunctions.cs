@@ -1,7 +1,24 @@
 using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class GooglePlayGamesFunctions
 {
+    /// <summary>
+    /// Signs in to Google Play and keeps the result in PlayerData.signedInToGoogle. Once signed in the
+    /// scene loads again, so its Google Play objects show (ShowHideGooglePlayGames) and the best
+    /// scores are uploaded (SetupPlayerData).
+    /// </summary>
+    public static void SignIn()
+    {
+        PlayGamesPlatform.Instance.Authenticate(delegate (bool success) {
+            PlayerData.signedInToGoogle = success;
+            Debug.Log("Google Play sign-in " + (success ? "succeeded" : "failed"));
+            if (success)
+                SceneManager.LoadScene(Application.loadedLevel);
+        });
+    }
+
     /// <summary>
     /// Reports the saved best scores to their leaderboards: the highest score named after its
     /// batter (so the cricketers must be in), and the World T20 2016 and NPL 2016 bests as

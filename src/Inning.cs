@@ -76,9 +76,10 @@ public class BattingStats
     /// Bats on against the bowling side until the balls run out, the side is all out or the target is
     /// reached. Each ball is a chance of a wide, a wicket or runs, tilted by batting against bowling
     /// rating (equal sides lose a wicket every 14 balls and score about 1.2 a ball). The last five of
-    /// the bowling side bowl in turn.
+    /// the bowling side bowl in turn. With a referee (the player's match in the match scene) each ball
+    /// goes through the batter's own Out, ScoreRuns and EndBall, which keep the statistics and XP.
     /// </summary>
-    internal void Autoplay(TeamInfo bowling, int balls, int target)
+    internal void Autoplay(TeamInfo bowling, int balls, int target, MatchReferee referee = null)
     {
         float edge = (batters[0].myTeam.GetBatOvr() - bowling.GetBowlOvr()) / 100f;
         int striker = wicketsFallen, other = wicketsFallen + 1;
@@ -90,13 +91,13 @@ public class BattingStats
                 continue;
             }
             Batter b = batters[striker];
-            b.ballsFaced++;
             ball++;
             if (Random.value < 0.07f - edge * 0.1f)
             {
-                b.howOut = (WicketType)Random.Range(1, 6);
-                b.wicketTaker = bowling.cricketers[10 - (ball - 1) / 6 % 5];
-                b.secondaryWicketTaker = bowling.cricketers[Random.Range(0, 11)];
+                WicketType how = (WicketType)Random.Range(1, 6);
+                Cricketer who = bowling.cricketers[10 - (ball - 1) / 6 % 5], whoElse = bowling.cricketers[Random.Range(0, 11)];
+                if (referee) b.Out(how, who, whoElse, referee);
+                else { b.howOut = how; b.wicketTaker = who; b.secondaryWicketTaker = whoElse; }
                 wicketsFallen++;
                 striker = Mathf.Max(striker, other) + 1;
             }
@@ -104,9 +105,12 @@ public class BattingStats
             {
                 float r = Random.value + edge * 0.3f;
                 int runs = r < 0.35f ? 0 : r < 0.75f ? 1 : r < 0.85f ? 2 : r < 0.96f ? 4 : 6;
-                b.SetScore(b.GetScore() + runs);
+                if (referee) b.ScoreRuns(runs, referee);
+                else b.SetScore(b.GetScore() + runs);
                 if (runs % 2 == 1) (striker, other) = (other, striker);
             }
+            if (referee) b.EndBall(false);
+            else b.ballsFaced++;
             if (ball % 6 == 0) (striker, other) = (other, striker);
         }
     }

@@ -36,9 +36,10 @@ public class Match
 
     /// <summary>
     /// Plays the match out ball by ball from the two sides' ratings: without a target the defending
-    /// side bats first to set one, then the chase goes on from where it stands. Then finishes it.
+    /// side bats first to set one, then the chase goes on from where it stands (through the batters'
+    /// own methods with the referee of the match scene, when given). Then finishes it.
     /// </summary>
-    public void AutoplayMatch()
+    public void AutoplayMatch(MatchReferee referee = null)
     {
         Inning i = GetInning();
         if (i.target == 0)
@@ -47,7 +48,7 @@ public class Match
             first.Autoplay(chasing.team, overs * 6, int.MaxValue);
             i.target = first.CalculateTotalScore() + 1;
         }
-        i.chasingStats.Autoplay(defending.team, overs * 6, i.target);
+        i.chasingStats.Autoplay(defending.team, overs * 6, i.target, referee);
         outcome = i.chasingStats.CalculateTotalScore() >= i.target ? MatchOutcome.Chasing : MatchOutcome.Defending;
         isMatchStarted = true;
         FinishMatch();

@@ -127,6 +127,8 @@ public class CampaignTests
         CC.Campaign.seasonMatch = 1;
         Click("Menu_Home/btnCampaign");
         Assert.Equal("SEASON 02", Txt("Menu_Campaign/txtSeasonName"));
+        Text pct = Host.Find(M + "Menu_Campaign/txtSeasonProgress").GetComponent<Text>();
+        Assert.Equal(Color.red * ((int.Parse(pct.text.TrimEnd('%')) + 20f) / 70f), pct.color);
         UI_MatchGridButton[] grid = Host.Find(M + "Menu_Campaign/gridMatches").GetComponentsInChildren<UI_MatchGridButton>();
         Assert.Equal(12, grid.Length);
         CampaignMatch next = CC.Campaign.GetMatch(1, 1);

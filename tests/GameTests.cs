@@ -70,9 +70,12 @@ public class GameTests
         Assert.Equal("Champions", Host.SceneName);
         Assert.Equal("Winner: India", Text("Champions/Canvas/Winner"));
         Assert.StartsWith("KOHLI", Host.Find("Champions/Fielders/Name1").GetComponent<TextMesh>().text);
+        Assert.Equal(Color.yellow, Host.Find("Champions/Fielders/Name1").GetComponent<MeshRenderer>().material.color);
         Host.Wait(1.5f);
         Click("Champions/Canvas/Menu");
         Assert.True(TournamentData.saveData.tournament.tournamentComplete);
+        Assert.Equal("World T20 2016 complete", Text("Menu/Canvas/TournamentState/Complete"));
+        Assert.False(Host.Find("Menu/Canvas/TournamentState/InProgress").activeSelf);
         Assert.Contains(SaveLoad.Load() ? PlayerData.currentTournaments : null, s => s.tournament.tournamentComplete);
     }
 
@@ -146,12 +149,25 @@ public class GameTests
         Assert.True(cr > 0);
         Assert.Equal(cr, PlayerData.credits);
         Assert.Equal("+" + cr + " CR", Text("Game/Canvas/Result/CREarned/lastMatchTotalXP"));
-        Assert.Contains(Host.Find("Game/Canvas/Result/XPList").GetComponentsInChildren<Text>(), t => t.text.StartsWith("Match"));
+        Assert.Contains(Host.Find("Game/Canvas/Result/XPList").GetComponentsInChildren<Text>(), t => t.text == PlayerData.xpa.xp[0].reason); // the first entry; one more each 0.2 s
         Assert.True(SaveLoad.Load());
         Assert.Equal(cr, PlayerData.credits);
         Click("Game/Canvas/Result/WatchAd25");
         Assert.Equal(cr + 25, PlayerData.credits);
         Assert.Equal("25 CR", Text("Game/Canvas/Result/WatchAd25/rewardAmount"));
+    }
+
+    [Fact]
+    public void Job22_PlayedMatchBatsThroughBatter_WorldT20BestOnLegend()
+    {
+        Menu();
+        Click("Menu/Canvas/Difficulty", "Menu/Canvas/Difficulty", "Menu/Canvas/Start", "Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
+        BattingStats bs = Host.Find("Game/Canvas/Result/Scorecard").GetComponent<ScorecardListBatting>().batting;
+        int best = bs.batters.Max(b => b.GetScore());
+        Assert.True(SaveLoad.Load());
+        PlayerStats st = PlayerData.statistics;
+        Assert.Equal((bs.batters.Sum(b => b.fours), best, best), (st.overallFours, st.highestScore, st.highestScore_WorldT202016));
+        Assert.Contains(PlayerData.xpa.xp, x => x.reason == "Highest batter score");
     }
 
     [Fact]
@@ -233,20 +249,20 @@ public class GameTests
     }
 
     [Fact]
-    public void Job25_LeaderboardRow()
+    public void Job25_SignedInMenuShowsTheWorldT20BattersLeaderboard()
     {
         TestGame.Fresh();
+        PlayerData.statistics.highestScore_WorldT202016 = 45;
+        PlayerData.statistics.highestScoreBalls_WorldT202016 = 30;
+        PlayerData.statistics.highestScoreCricketer_WorldT202016 = 2;
+        PlayerData.statistics.highestScoreTeam_WorldT202016 = 1;
+        SaveLoad.Save();
         TestGame.Start("Menu");
-        GameObject go = new GameObject("Row");
-        UI_WorldT20BatterStats row = Scenes.Make<UI_WorldT20BatterStats>("Row", go.transform);
-        Cricketer c = MasterList.GetTeam(1).info.cricketers[0];
-        row.SetValues("player1", c, 45, 30, 1, Match.DifficultyMode.Legend, 2);
-        Host.Wait(0.5f);
-        Assert.Equal("player1", row.username.text);
-        Assert.Equal(c.lastName, row.lastname.text);
-        Assert.Equal("45 (30)", row.score.text);
-        Assert.Equal("S/R: 150.00", row.strikerate.text);
-        Assert.Equal("India", row.teamChoose.teamName.text);
+        Assert.False(Host.Find("Menu/Canvas/WorldT20Leaderboard").activeSelf);
+        Click("Menu/Canvas/GoogleSignIn");
+        Assert.False(Host.Find("Menu/Canvas/GoogleSignIn").activeSelf);
+        string row = "Menu/Canvas/WorldT20Leaderboard/rowPrototype(Clone)/";
+        Assert.Equal(("Kohli", "45 (30)", "S/R: 150.00", "India"), (Text(row + "lastname"), Text(row + "score"), Text(row + "strikerate"), Text(row + "teamChoose/teamName")));
     }
 
     [Fact]
@@ -255,11 +271,9 @@ public class GameTests
         TestGame.Fresh();
         TestGame.Start("Menu");
         Assert.Null(Host.Find("Menu/Canvas/Campaign").activeSelf ? "shown without a campaign save" : null);
-        Text pct = Scenes.Make<Text>("Pct", Host.Roots[0].transform);
-        pct.text = "95%";
-        pct.gameObject.AddComponent<SetColorPercentage>().txt = pct;
-        Host.Wait(0.5f);
-        Assert.Equal(new Color(0.05f, 0.5f, 0.05f), pct.color);
+        GooglePlayGames.PlayGamesPlatform.SignInFails = true;
+        Click("Menu/Canvas/GoogleSignIn");
+        Assert.True(Host.Find("Menu/Canvas/GoogleSignIn").activeSelf);
         Assert.False(Host.Find("Menu/Canvas/GooglePlayGames").activeSelf);
     }
 

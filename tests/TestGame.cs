@@ -29,6 +29,8 @@ public static class TestGame
         PlayFabServer.Reset();
         PlayFabServer.Offline = false;
         Supersonic.NoVideoAvailable = false;
+        GooglePlayGames.PlayGamesPlatform.Reset();
+        PlayerData.signedInToGoogle = false;
         typeof(PlayFabController).GetField("isAuthenticated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         CC.career = null;
         Campaign.currentMatch = null;
