@@ -52,7 +52,14 @@ public static partial class Scenes
         Menu_FreeAgents agents = root.GetComponentsInChildren<Menu_FreeAgents>()[0];
         agents.packs = Enumerable.Range(0, 5).Select(i => Make<UI_FreeAgentPackButton>("pack" + i, agents.transform)).ToArray();
         agents.sprPacks = ((eFreeAgentPack[])Enum.GetValues(typeof(eFreeAgentPack))).Select(p => new PlayerPackSprite { packType = p, sprite = new Sprite { name = p.ToString() } }).ToList();
-        agents.chanceCards = Enumerable.Range(0, 3).Select(i => Make<UI_CampaignCricketerCard>("chanceCard" + i, agents.transform)).ToList();
+        agents.chanceCards = Enumerable.Range(0, 3).Select(i => Make<UI_CampaignCricketerCard>("chanceCard" + i, agents.panel_Confirm.transform)).ToList();
+        Into(agents.panel_Confirm, agents.imgCardPack, agents.txtPackHeading, agents.txtPackDescription, agents.txtPackPriceGold, agents.btnBuyPack, agents.btnClosePanel);
+        Menu_PlayerTokenUnlocked unlocked = root.GetComponentsInChildren<Menu_PlayerTokenUnlocked>()[0];
+        Into(unlocked.panelDecision, unlocked.btnDecisionSell, unlocked.btnDecisionSwap, unlocked.txtSellPrice);
+        Into(unlocked.panelSwap, unlocked.btnCancelSwap, unlocked.btnConfirmSwap, unlocked.cricketerCard, unlocked.tokenCardsParent);
+        Menu_ConfirmPlayMatch confirm = root.GetComponentsInChildren<Menu_ConfirmPlayMatch>()[0];
+        Into(confirm.panelTicketsRequired, confirm.btnFreeTicket, confirm.txtFreeTicketTime, confirm.btnBuyTickets);
+        Into(campaign.prototypeMatchButton.rewards.transform, campaign.prototypeMatchButton.goldAmount, campaign.prototypeMatchButton.tokenAmount);
         Menu_TokenPackOpen open = root.GetComponentsInChildren<Menu_TokenPackOpen>()[0];
         open.cards = Enumerable.Range(0, 3).Select(i => Make<UI_CampaignCricketerCard>("card" + i, open.transform)).ToList();
         open.txtGoldPrices = new[] { open.GoldSecondL, open.GoldSecondM, open.GoldSecondR }.Select(g => Make<Text>("txtGoldPrice", g.transform)).ToArray();
@@ -84,6 +91,14 @@ public static partial class Scenes
         master.leagues.Add(LoadLeague("International", master.transform));
         master.leagues.Add(LoadLeague("Campaign", master.transform));
         return master;
+    }
+
+    /// <summary>
+    /// Puts a panel's contents inside it, so they hide with it.
+    /// </summary>
+    static void Into(Component panel, params Component[] contents)
+    {
+        foreach (Component c in contents) c.transform.SetParent(panel.transform);
     }
 
     /// <summary>

@@ -152,8 +152,10 @@ public class CampaignTests
         Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)");
         Assert.Equal("1", Txt("Menu_ConfirmPlayMatch/txtTicketPrice"));
         Click("Menu_ConfirmPlayMatch/btnPlay");
+        Key(KeyCode.Escape);
         Assert.Equal(typeof(Menu_Loading), Menu);
         Host.Wait(2f);
+        Key(KeyCode.Escape);
         Assert.Equal(typeof(Menu_Lineup), Menu);
         Assert.Same(CC.Campaign.GetNextMatch().GetType(), Campaign.currentMatch.GetType());
         Assert.Equal(Campaign.theirTeamTeam.info.name, Txt("Menu_Lineup/theirTeamInfo/txtName"));
@@ -169,7 +171,7 @@ public class CampaignTests
         Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)");
         Click("Menu_ConfirmPlayMatch/btnPlay");
         Assert.True(Host.Find(M + "Menu_ConfirmPlayMatch/panelTicketsRequired").activeSelf);
-        Click("Menu_ConfirmPlayMatch/btnBuyTickets");
+        Click("Menu_ConfirmPlayMatch/panelTicketsRequired/btnBuyTickets");
         Assert.Equal(typeof(Menu_BuyTickets), Menu);
         Key(KeyCode.Escape);
         Click("Menu_ConfirmPlayMatch/btnUpgradeSquad");
@@ -212,6 +214,7 @@ public class CampaignTests
         Click("Menu_Campaign/gridMatches/prototypeMatchButton(Clone)#1");
         PlayConfirmed(true);
         Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+        Key(KeyCode.Escape);
         Assert.Equal(typeof(Menu_Reward), Menu);
         Assert.Equal((1000 + m.rewardGold, 20 - m.ticketPrice), (Gold, CC.career.GetTickets()));
         Assert.Equal(2, CC.Campaign.seasonMatch);
@@ -222,9 +225,12 @@ public class CampaignTests
         Click("Menu_PlayerTokenUnlocked/card");
         Click("Menu_PlayerTokenUnlocked/btnContinue");
         Assert.Equal(1, CC.Campaign.squad.GetPlayerTokenDict().Values.Sum());
-        Click("Menu_Reward/btnContinue");
+        Key(KeyCode.Escape);
+        Assert.Empty(CC.Campaign.GetPendingRewards());
         Assert.Equal(typeof(Menu_Campaign), Menu);
         Assert.Equal("16%", Txt("Menu_Campaign/txtSeasonProgress"));
+        Key(KeyCode.Escape);
+        Assert.Equal(typeof(Menu_Home), Menu);
     }
 
     [Fact]
@@ -254,6 +260,8 @@ public class CampaignTests
         Assert.Null(DailyChallengeSystem.currentMatch);
         ClaimRewards();
         Assert.Equal(typeof(Menu_DailyChallenge), Menu);
+        Key(KeyCode.Escape);
+        Assert.Equal(typeof(Menu_Home), Menu);
     }
 
     [Fact]
@@ -299,9 +307,14 @@ public class CampaignTests
         Click("Menu_Squad/tokenCardParent/card0");
         Assert.Equal(typeof(Menu_SwapTokenPlayer), Menu);
         Click("Menu_SwapTokenPlayer/myTeam/cardParent/card10");
+        string diffs = Txt("Menu_SwapTokenPlayer/txtOvrDiff") + "/" + Txt("Menu_SwapTokenPlayer/txtOvrBatDiff") + "/" + Txt("Menu_SwapTokenPlayer/txtOvrBowlDiff");
+        Key(KeyCode.Escape);
+        Click("Menu_Squad/tokenCardParent/card0");
+        Click("Menu_SwapTokenPlayer/myTeam/cardParent/card10");
+        Assert.Equal(diffs, Txt("Menu_SwapTokenPlayer/txtOvrDiff") + "/" + Txt("Menu_SwapTokenPlayer/txtOvrBatDiff") + "/" + Txt("Menu_SwapTokenPlayer/txtOvrBowlDiff"));
         DCricketer weakest = CC.Campaign.squad.GetDCricketers().OrderBy(c => c.GetBattingOvr()).First();
         Assert.Equal(weakest.GetOvr() * 2 + "", Txt("Menu_SwapTokenPlayer/txtGoldPrice"));
-        Assert.NotEqual("", Txt("Menu_SwapTokenPlayer/txtOvrDiff") + Txt("Menu_SwapTokenPlayer/txtOvrBatDiff") + Txt("Menu_SwapTokenPlayer/txtOvrBowlDiff"));
+        Assert.NotEqual("//", diffs);
         Click("Menu_SwapTokenPlayer/btnSwap");
         Assert.True(CC.Campaign.squad.HasCricketer(players[1]));
         Assert.False(CC.Campaign.squad.HasCricketer(weakest));
@@ -312,7 +325,12 @@ public class CampaignTests
         Click("Menu_PlayerTokenUnlocked/card");
         Assert.True(Host.Find(M + "Menu_PlayerTokenUnlocked/panelDecision").activeSelf);
         Assert.False(Host.Find(M + "Menu_PlayerTokenUnlocked/btnContinue").activeSelf);
-        Assert.False(CC.Campaign.squad.GetPlayerTokenDict().ContainsKey(players[8]));
+        Key(KeyCode.Escape);
+        Click("Menu_PlayerTokenUnlocked/panelDecision/btnDecisionSwap");
+        Click("Menu_PlayerTokenUnlocked/panelSwap/tokenCardsParent/card0");
+        Click("Menu_PlayerTokenUnlocked/panelSwap/btnConfirmSwap");
+        Assert.Equal(6, CC.Campaign.squad.GetPlayerTokenDict().Count);
+        Assert.True(CC.Campaign.squad.GetPlayerTokenDict().ContainsKey(players[8]));
     }
 
     [Fact]
@@ -320,18 +338,18 @@ public class CampaignTests
     {
         NewCareer();
         Click("Menu_Home/btnFreeAgents");
-        int price = 0;
-        for (int i = 0; i < 5; i++)
+        int price = 0, i;
+        for (i = 0; i < 5; i++)
         {
             Click("Menu_FreeAgents/pack" + i);
-            price = int.Parse(Txt("Menu_FreeAgents/txtPackPriceGold").Replace(",", ""));
+            price = int.Parse(Txt("Menu_FreeAgents/panel_Confirm/txtPackPriceGold").Replace(",", ""));
             if (price <= 1000) break;
-            Click("Menu_FreeAgents/btnClosePanel");
+            Click("Menu_FreeAgents/panel_Confirm/btnClosePanel");
         }
-        Assert.EndsWith(" PACK", Txt("Menu_FreeAgents/txtPackHeading"));
-        Assert.StartsWith("Contains players with an overall ranging from", Txt("Menu_FreeAgents/txtPackDescription"));
-        Assert.NotEqual("", Txt("Menu_FreeAgents/chanceCard2/txtName"));
-        Click("Menu_FreeAgents/btnBuyPack");
+        Assert.EndsWith(" PACK", Txt("Menu_FreeAgents/panel_Confirm/txtPackHeading"));
+        Assert.StartsWith("Contains players with an overall ranging from", Txt("Menu_FreeAgents/panel_Confirm/txtPackDescription"));
+        Assert.NotEqual("", Txt("Menu_FreeAgents/panel_Confirm/chanceCard2/txtName"));
+        Click("Menu_FreeAgents/panel_Confirm/btnBuyPack");
         Assert.Equal(typeof(Menu_TokenPackOpen), Menu);
         Assert.Equal(1000 - price, Gold);
         Host.Wait(6f);
@@ -351,12 +369,20 @@ public class CampaignTests
         Assert.Equal(2, CC.Campaign.squad.GetPlayerTokenDict().Values.Sum());
         Click("Menu_PlayerTokenUnlocked/card");
         Click("Menu_PlayerTokenUnlocked/btnContinue");
-        Click("Menu_TokenPackOpen/btnContinue");
+        Key(KeyCode.Escape);
         Assert.Equal(typeof(Menu_FreeAgents), Menu);
 
         Supersonic.NoVideoAvailable = true;
         Click("Menu_FreeAgents/btnRefresh");
         Assert.Equal("NO ADS AVAILABLE", Txt("Menu_Dialog/txtHeading"));
+        Click("Menu_Dialog/btnOK");
+        ServerBalance("GL", 100000);
+        CC.career.CurrencyCheck(true);
+        Click("Menu_FreeAgents/pack" + (i + 1) % 5);
+        Click("Menu_FreeAgents/panel_Confirm/btnBuyPack");
+        Assert.False(Host.Find(M + "Menu_TokenPackOpen/btnContinue").activeSelf);
+        Key(KeyCode.Escape);
+        Assert.Equal(typeof(Menu_TokenPackOpen), Menu);
     }
 
     [Fact]
@@ -402,7 +428,12 @@ public class CampaignTests
     [Fact]
     public void Job13_DialogLoadingAndBackKeyOnEveryMenu()
     {
-        NewCareer();
+        TestGame.Fresh();
+        TestGame.Start("Campaign");
+        Key(KeyCode.Escape);
+        Assert.Equal(typeof(Menu_ChooseTeam), Menu);
+        Click("Menu_ChooseTeam/cardsParent/btnSelectTeamPrototype(Clone)");
+        Click("Menu_ChooseTeam/btnContinue");
         foreach (string open in new[] { "Menu_Home/btnCampaign", "Menu_Home/btnSquad", "Menu_Home/btnFreeAgents", "Menu_Home/btnDailyChallenge", "topBar/btnBuyGold", "topBar/btnBuyTickets" })
         {
             Click(open);
@@ -417,6 +448,7 @@ public class CampaignTests
         Assert.Equal(typeof(Menu_Home), Menu);
         PlayFabController.CloseLoadingScreen();
         MenuSystemController.Instance.ShowLoadingServer("WAIT");
+        Key(KeyCode.Escape);
         Assert.Equal(typeof(Menu_LoadingServer), Menu);
         PlayFabController.CloseLoadingScreen();
         Assert.Equal(typeof(Menu_Home), Menu);

@@ -58,12 +58,16 @@ namespace AS
         }
 
         /// <summary>
-        /// Shows the menu and gives it the back key.
+        /// Shows the menu and gives it the back key, unless focusing opened a popup over it (as
+        /// Menu_Campaign's season complete), which keeps the key.
         /// </summary>
         public virtual void Focus()
         {
             gameObject.SetActive(true);
-            focused = this;
+            if (MenuSystemController.Instance.menuSystem.currentMenu == this)
+            {
+                focused = this;
+            }
         }
 
         /// <summary>

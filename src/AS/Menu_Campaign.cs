@@ -42,6 +42,9 @@ namespace AS
             btnNextSeason.onClick.RemoveAllListeners();
             btnNextSeason.onClick.AddListener(() => { SetupSeason(Mathf.Max(0, currentSeason + 1)); });
 
+            // Back goes home, also when the grid is the only menu open (back from a match).
+            SetBackButtonFunction(MenuSystemController.Instance.GoToHome);
+
             if (comingFromResults)
             {
                 if (Campaign.finishedSeason)

@@ -21,6 +21,8 @@ namespace AS
         {
 
             base.Open(parameters);
+            // No way out but Continue, so the back key does nothing.
+            SetBackButtonFunction(() => { });
             // Clears cards left over from an earlier opening. Only the prototype stays, and it is
             // the template for the clones.
             foreach (Transform tfm in cardsParent)

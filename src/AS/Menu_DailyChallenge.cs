@@ -69,6 +69,9 @@ namespace AS
 
 				MenuSystemController.Instance.PopupConfirmPlayMatch(cm); });
 
+            // Back goes home, also when this is the only menu open (back from a match).
+            SetBackButtonFunction(MenuSystemController.Instance.GoToHome);
+
             base.Focus();
         }
 

@@ -26,6 +26,8 @@ namespace AS
         public override void Open(params object[] parameters)
         {
             base.Open(parameters);
+            // No way out but Continue, so the back key does nothing.
+            SetBackButtonFunction(() => { });
         }
 
         public override void Focus()

@@ -10,6 +10,8 @@ namespace AS
         public override void Open(params object[] parameters)
         {
             base.Open(parameters);
+            // The back key does nothing: the popup closes when the loading ends.
+            SetBackButtonFunction(() => { });
         }
     }
 }

@@ -8,6 +8,13 @@ namespace AS
     {
         public Image spinner;
 
+        public override void Open(params object[] parameters)
+        {
+            base.Open(parameters);
+            // The back key does nothing: the popup closes when the server answers.
+            SetBackButtonFunction(() => { });
+        }
+
         protected override void Update()
         {
             // 350 degrees per second of level time; localRotation is set directly, so it never

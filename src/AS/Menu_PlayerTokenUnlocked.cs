@@ -52,11 +52,10 @@ namespace AS
             card.Set(unlockedCricketer, (DCricketer) =>
             {
                 card.HideCover();
-                // More than six token kinds is over the limit. The new token is removed at once
-                // and the player has to choose sell or swap; Continue stays hidden.
+                // More than six token kinds is over the limit. The player has to sell the new
+                // token or swap it for an old kind; Continue stays hidden.
                 if (CC.Campaign.squad.GetPlayerTokenDict().Keys.Count > 6)
                 {
-                    CC.Campaign.squad.RemovePlayerTokens(unlockedCricketer);
                     OpenPanelDecision();
                     btnContinue.gameObject.SetActive(false);
                 }
@@ -82,6 +81,9 @@ namespace AS
             {
                 MenuSystemController.Instance.menuSystem.ClosePopupMenu(doPopSound: false, autoContinue: true, hideAllPanels: true);
             });
+            // The back key does what Continue does, once Continue shows; not while sell or swap
+            // must be chosen.
+            SetBackButtonFunction(() => { if (btnContinue.gameObject.activeSelf) btnContinue.onClick.Invoke(); });
 
             panelDecision.gameObject.SetActive(false);
 

@@ -32,6 +32,8 @@ namespace AS
             btnContinue.gameObject.SetActive(false);
             btnContinue.onClick.RemoveAllListeners();
             btnContinue.onClick.AddListener(() => { Finish(); });
+            // The back key does what Continue does, once Continue shows.
+            SetBackButtonFunction(() => { if (btnContinue.gameObject.activeSelf) btnContinue.onClick.Invoke(); });
 
             btnSquad.gameObject.SetActive(false);
             btnSquad.onClick.RemoveAllListeners();

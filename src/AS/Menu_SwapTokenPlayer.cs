@@ -174,12 +174,13 @@ namespace AS
         }
 
         /// <summary>
-        /// The preview copy is destroyed here; Focus builds a fresh one each time.
+        /// The preview copy and its last pick are dropped here; Focus builds a fresh one each time.
         /// </summary>
         public override void Close()
         {
             Destroy(duplicate.gameObject);
             duplicate = null;
+            removed = null;
 
             base.Close();
         }

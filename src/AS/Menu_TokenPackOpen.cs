@@ -70,6 +70,8 @@ namespace AS
                     hasJustOpened = false;
                     MenuSystemController.Instance.menuSystem.ClosePopupMenu(false, true, true);
                 });
+                // The back key does what Continue does, once Continue shows.
+                SetBackButtonFunction(() => { if (btnContinue.gameObject.activeSelf) btnContinue.onClick.Invoke(); });
             }
 
             base.Open(parameters);
