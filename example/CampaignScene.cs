@@ -95,14 +95,6 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// Puts a panel's contents inside it, so they hide with it.
-    /// </summary>
-    static void Into(Component panel, params Component[] contents)
-    {
-        foreach (Component c in contents) c.transform.SetParent(panel.transform);
-    }
-
-    /// <summary>
     /// Gives a card parent its cricketer cards.
     /// </summary>
     static void Cards(Transform parent, int count)

@@ -246,8 +246,7 @@ public static partial class Scenes
 
     static Superbar Dialog(Superbar bar)
     {
-        bar.heading.transform.SetParent(bar.dialogueBox.transform);
-        bar.message.transform.SetParent(bar.dialogueBox.transform);
+        Into(bar.dialogueBox.transform, bar.heading, bar.message);
         Btn("Close", bar.dialogueBox.transform, bar.CloseDialogueBox);
         bar.dialogueBox.SetActive(false);
         return bar;
@@ -302,8 +301,7 @@ public static partial class Scenes
         choose.stub = stub;
         SetTeamsChange change = Make<SetTeamsChange>("ChangeTeam", canvas);
         change.choosePlayerTeam = choose;
-        foreach (Component c in new Component[] { change.overlayTeamCost, change.overlayTeamHeading, change.overlayTeamImage, change.overlayPlayerCash })
-            c.transform.SetParent(change.OverlayBuyTeam.transform);
+        Into(change.OverlayBuyTeam.transform, change.overlayTeamCost, change.overlayTeamHeading, change.overlayTeamImage, change.overlayPlayerCash);
         Btn("Buy", change.OverlayBuyTeam.transform, change.CompleteUnlockTeam);
         Btn("Cancel", change.OverlayBuyTeam.transform, change.CancelUnlockTeam);
         change.OverlayBuyTeam.SetActive(false);
@@ -361,7 +359,7 @@ public static partial class Scenes
         box.restoreFileButton.onClick.AddListener(SettingsOptions.sDeleteSaveData);
         box.restoreFileButton.gameObject.SetActive(false);
 
-        // The tournament's state, shown once the save is in: complete after a finished one (this scene marks it so).
+        // The tournament's state: complete after a finished one (this scene marks it so).
         GameObject state = new GameObject("TournamentState");
         state.transform.SetParent(canvas);
         state.SetActive(false);
@@ -369,12 +367,13 @@ public static partial class Scenes
         finished.hide = new[] { Label("InProgress", state.transform, TournamentName + " in progress").gameObject };
         finished.show = new[] { Label("Complete", state.transform, TournamentName + " complete").gameObject };
         finished.show[0].SetActive(false);
-        Host.Post(() => state.SetActive(TournamentData.saveData.tournament != null));
         root.SetActive(true);
 
-        // Once the save is in (Awake) and the tournament caught up: Continue, the scenario's stars, the save file.
+        // Once the save is in (Awake) and the tournament caught up: Continue, the tournament's state, the
+        // scenario's stars, the save file.
         Host.Post(() =>
         {
+            state.SetActive(TournamentData.saveData.tournament != null);
             resume.SetActive(TournamentData.saveData.hasSetData && !TournamentData.saveData.tournament.tournamentComplete);
             SequenceMatchesData saved = PlayerData.currentSequenceMatches.Find(s => s.name == ScenarioName);
             Label("Stars", scenario.transform, ScenarioName + ": " + (saved == null ? "new" : saved.starsEarned + " stars, match " + (saved.currentMatch + 1) + "/" + saved.matches.Count));

@@ -90,6 +90,14 @@ public static partial class Scenes
     }
 
     /// <summary>
+    /// Puts a panel's contents inside it, so they hide with it.
+    /// </summary>
+    static void Into(Component panel, params Component[] contents)
+    {
+        foreach (Component c in contents) c.transform.SetParent(panel.transform);
+    }
+
+    /// <summary>
     /// The path that Host.Click takes: "name#n" for the n-th of active siblings of the same name.
     /// </summary>
     public static string PathOf(Transform t)

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 using DG.Tweening;
 
 namespace AS
@@ -96,6 +97,14 @@ namespace AS
         public void SetBackButtonFunction(Action onBack)
         {
             backButtonFunction = onBack;
+        }
+
+        /// <summary>
+        /// The back key presses that button while it shows, and does nothing while it is hidden.
+        /// </summary>
+        public void SetBackButtonFunction(Button button)
+        {
+            SetBackButtonFunction(() => { if (button.gameObject.activeSelf) button.onClick.Invoke(); });
         }
 
         public void PressBackButton()

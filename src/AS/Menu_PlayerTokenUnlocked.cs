@@ -83,7 +83,7 @@ namespace AS
             });
             // The back key does what Continue does, once Continue shows; not while sell or swap
             // must be chosen.
-            SetBackButtonFunction(() => { if (btnContinue.gameObject.activeSelf) btnContinue.onClick.Invoke(); });
+            SetBackButtonFunction(btnContinue);
 
             panelDecision.gameObject.SetActive(false);
 

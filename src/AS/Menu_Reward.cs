@@ -33,7 +33,7 @@ namespace AS
             btnContinue.onClick.RemoveAllListeners();
             btnContinue.onClick.AddListener(() => { Finish(); });
             // The back key does what Continue does, once Continue shows.
-            SetBackButtonFunction(() => { if (btnContinue.gameObject.activeSelf) btnContinue.onClick.Invoke(); });
+            SetBackButtonFunction(btnContinue);
 
             btnSquad.gameObject.SetActive(false);
             btnSquad.onClick.RemoveAllListeners();

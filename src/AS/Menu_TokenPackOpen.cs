@@ -71,7 +71,7 @@ namespace AS
                     MenuSystemController.Instance.menuSystem.ClosePopupMenu(false, true, true);
                 });
                 // The back key does what Continue does, once Continue shows.
-                SetBackButtonFunction(() => { if (btnContinue.gameObject.activeSelf) btnContinue.onClick.Invoke(); });
+                SetBackButtonFunction(btnContinue);
             }
 
             base.Open(parameters);
