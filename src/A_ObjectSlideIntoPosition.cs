@@ -20,7 +20,7 @@ public class A_ObjectSlideIntoPosition : MonoBehaviour
     void Update()
     {
         
-        transform.position = Vector3.Slerp(transform.position, target, lerpSpeed * Time.deltaTime);
+        transform.position = Vector3.Lerp(transform.position, target, lerpSpeed * Time.deltaTime);
 
     }
 }

@@ -40,6 +40,7 @@ public class AdAfterFirstInning : MonoBehaviour
             Debug.LogError("Skip ad as its not loading!");
             waitTime = 6f;
             GetComponent<OnClickGoScene>().Trigger();
+            return;
         }
 
 

@@ -279,7 +279,7 @@ public class Batter : CricketPlayer
                 if ( GetScore() > ServerSettings.GetInt("wt20hsthre")) {
                     // The leaderboard tag joins cricketer id, balls, team id, fours, sixes and
                     // difficulty with dashes.
-                    PlayGamesPlatform.Instance.ReportScore(GetScore(), GPGStr.leaderboard_WorldT20Batters, PlayerData.statistics.highestScoreCricketer_WorldT202016 + "-" + PlayerData.statistics.highestScoreBalls_WorldT202016 + "-" + PlayerData.statistics.highestScoreTeam_WorldT202016 + "-" + fours + "-" + sixes + "-" + MatchData.match.difficulty.ToString(), delegate (bool success) { });
+                    PlayGamesPlatform.Instance.ReportScore(GetScore(), GPGStr.leaderboard_WorldT20Batters, GetCricketer().id + "-" + (ballsFaced + 1) + "-" + MatchData.match.GetInning().teamBatting.ID + "-" + fours + "-" + sixes + "-" + MatchData.match.difficulty.ToString(), delegate (bool success) { });
                 }
             }
         } else if (MatchData.match.tournamentName == "IPL2016" && MatchData.match.difficulty == Match.DifficultyMode.Legend) {
@@ -297,7 +297,7 @@ public class Batter : CricketPlayer
             }
 
             if (GetScore() > ServerSettings.GetInt("wt20hsthre")) {
-                PlayGamesPlatform.Instance.ReportScore(GetScore(), GPGStr.leaderboard_IPL2016Batters, PlayerData.statistics.highestScoreCricketer_IPL2016 + "-" + PlayerData.statistics.highestScoreBalls_IPL2016 + "-" + PlayerData.statistics.highestScoreTeam_IPL2016 + "-" + fours + "-" + sixes + "-" + MatchData.match.difficulty.ToString(), delegate (bool success) { });
+                PlayGamesPlatform.Instance.ReportScore(GetScore(), GPGStr.leaderboard_IPL2016Batters, GetCricketer().id + "-" + (ballsFaced + 1) + "-" + MatchData.match.GetInning().teamBatting.ID + "-" + fours + "-" + sixes + "-" + MatchData.match.difficulty.ToString(), delegate (bool success) { });
             }
         }
 	}
@@ -306,9 +306,9 @@ public class Batter : CricketPlayer
     #region ToString
     public override string ToString()
 	{
-		// Format is "First LAST c Fielder b Bowler 34 (27)". The dismissal and score parts appear
-		// only once at least one ball has been faced.
-		return GetName(false, 0) + " " + GetName(false, 1).ToUpper() + " " + (ballsFaced > 0 ? (howOut == WicketType.Caught ? "c " + secondaryWicketTaker.PrefName() : string.Empty) + " b " + wicketTaker.PrefName() : " ") + (ballsFaced > 0 ? " " + GetScore () + " (" + ballsFaced + ")" : string.Empty);
+		// Format is "First LAST c Fielder b Bowler 34 (27)". The score part appears only once at
+		// least one ball has been faced, the dismissal part also only once the batter is out.
+		return GetName(false, 0) + " " + GetName(false, 1).ToUpper() + " " + (ballsFaced > 0 && wicketTaker != null ? (howOut == WicketType.Caught ? "c " + secondaryWicketTaker.PrefName() : string.Empty) + " b " + wicketTaker.PrefName() : " ") + (ballsFaced > 0 ? " " + GetScore () + " (" + ballsFaced + ")" : string.Empty);
 	}
 
 	internal string PrintStats ()

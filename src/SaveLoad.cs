@@ -162,7 +162,7 @@ public class SaveLoad
                 try
                 {
                     bf.Serialize(file, PlayerData.squadVersion);
-                    bf.Serialize(file, string.Empty);
+                    bf.Serialize(file, PlayerData.squadData);
                 }
                 catch (System.Runtime.Serialization.SerializationException e)
                 {
@@ -448,7 +448,7 @@ public class SaveLoad
                 FreshNewSave();
                 return false;
             }
-            catch (SerializationException e)
+            catch (Exception e) when (e is SerializationException || e is InvalidCastException)
             {
                 Debug.LogError("COULDNT SERIALIZE TOURNAMENT DATA, its all lost, sorry!: " + e.Message);
                 file.Close();
@@ -473,11 +473,15 @@ public class SaveLoad
 
         FreshNewSave();
     }
+    static bool savingFresh;
     public static void FreshNewSave()
     {
         File.Delete(filePath);
 
         PlayerData.SetupNewPlayerSave();
-        Save();
+        // A fresh save that fails again is not retried, else each failure starts another one.
+        if (savingFresh) return;
+        savingFresh = true;
+        try { Save(); } finally { savingFresh = false; }
     }
 }

@@ -135,8 +135,9 @@ public class ServerSettings
         // midnight usually forces a new download.
         int howLongSince = (Mathf.Abs(lastDownloadTime - ((int)System.DateTime.UtcNow.TimeOfDay.TotalMinutes)));
         Debug.LogWarning("Last downloaded : " + howLongSince + " min ago");
-        // Downloads at most once per 10 minutes; otherwise the stored PlayerPrefs copies are used.
-        if (howLongSince > 10)
+        // Downloads at most once per 10 minutes, or when no download time is stored; otherwise the
+        // stored PlayerPrefs copies are used.
+        if (howLongSince > 10 || !PlayerPrefs.HasKey("ServerSettingDownloadTime"))
         {
             Debug.LogWarning("Trying to download settings data"); 
             WWW www = new WWW(settingsURL);
@@ -213,8 +214,16 @@ public class ServerSettings
                 }
             }
             
-            // Keys missing from PlayerPrefs are seeded from memory; stored values that differ then
-            // replace the in-memory ones.
+            // Standard keys missing from memory are loaded from PlayerPrefs, keys missing from
+            // PlayerPrefs are seeded from memory; stored values that differ then replace the
+            // in-memory ones.
+            foreach (var kvp in standardSettings)
+            {
+                if (!settings.ContainsKey(kvp.Key) && PlayerPrefs.HasKey(kvp.Key))
+                {
+                    settings.Add(kvp.Key, PlayerPrefs.GetString(kvp.Key));
+                }
+            }
             foreach (var kvp in settings)
             {
                 if(!PlayerPrefs.HasKey(kvp.Key))

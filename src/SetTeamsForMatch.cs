@@ -37,8 +37,8 @@ public class SetTeamsForMatch : MonoBehaviour {
 	}
     void Update()
     {
-        // Cleared before TrySetup so the setup runs at most once per request.
-        if (waitTilMasterListReady){
+        // Cleared before TrySetup so the setup runs at most once per request, once the list is in.
+        if (waitTilMasterListReady && SetupMasterTeamList.isSetup){
             waitTilMasterListReady = false;
             TrySetup();
         }
@@ -204,7 +204,7 @@ public class SetTeamsForMatch : MonoBehaviour {
     {
         if (PlayerData.currentTournamentType == PlayerData.TournamentType.Tournament)
         {
-            if(TournamentData.saveData.tournament != null && MatchData.match != null)
+            if(TournamentData.saveData != null && TournamentData.saveData.tournament != null && MatchData.match != null)
             {
                 Debug.LogWarning(MatchData.match.ToString());
                 MatchData.match.chasing = TournamentData.saveData.GetCurrentMatch().chasing;

@@ -74,7 +74,8 @@ public class SetTeamsFromTournament : MonoBehaviour {
 
                 // Puts the player's team in the chasing slot while this match is checked; the
                 // second swap below undoes it.
-                if (TournamentData.saveData.GetCurrentMatch().defending.team.ID == TournamentData.saveData.tournament.GetMyTeam().team.ID)
+                bool swapped = TournamentData.saveData.GetCurrentMatch().defending.team.ID == TournamentData.saveData.tournament.GetMyTeam().team.ID;
+                if (swapped)
                 {
                     TournamentTeam c = TournamentData.saveData.GetCurrentMatch().defending;
                     TournamentData.saveData.GetCurrentMatch().defending = TournamentData.saveData.GetCurrentMatch().chasing;
@@ -107,7 +108,7 @@ public class SetTeamsFromTournament : MonoBehaviour {
                     }
                 }
                 // Restores the original chasing and defending order after the check.
-                if (TournamentData.saveData.GetCurrentMatch().defending.team.ID == TournamentData.saveData.tournament.GetMyTeam().team.ID)
+                if (swapped)
                 {
                     TournamentTeam d = TournamentData.saveData.GetCurrentMatch().defending;
                     TournamentData.saveData.GetCurrentMatch().defending = TournamentData.saveData.GetCurrentMatch().chasing;

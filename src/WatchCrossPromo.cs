@@ -17,7 +17,7 @@ public class WatchCrossPromo : MonoBehaviour {
 		gameObject.SetActive (true);
 		// Shows on every crosspromomod-th trigger, shifted by crosspromooff. With mod 3 and offset
 		// 1, that is counts 2, 5 and 8.
-		if ((WatchAdEarnCredit.matchesTriggerPostGame + ServerSettings.GetInt("crosspromooff")) % ServerSettings.GetIntOne("crosspromomod") == 0 && imagePaths != null  && imagePaths.Length > 1 && urls.Length > 1) {
+		if ((WatchAdEarnCredit.matchesTriggerPostGame + ServerSettings.GetInt("crosspromooff")) % ServerSettings.GetIntOne("crosspromomod") == 0 && imagePaths != null  && imagePaths.Length > 0 && urls.Length > 0) {
 			// The int overload excludes the max, so every index is reachable.
 			int imageIndex = UnityEngine.Random.Range (0, imagePaths.Length);
 			StartCoroutine (DownloadImageURL (imagePaths [imageIndex]));
@@ -57,13 +57,15 @@ public class WatchCrossPromo : MonoBehaviour {
 				urls = new string[lines.Length];
 				for (int a = 0; a < lines.Length; a++) {
 					// Lines without a comma leave null slots, including the empty line after a
-					// trailing newline.
+					// trailing newline; they are dropped below.
 					string[] splits = lines [a].Split (',');
 					if (splits.Length > 1) {
 						imagePaths [a] = splits [0];
 						urls [a] = splits [1];
 					}
 				}
+				imagePaths = Array.FindAll (imagePaths, p => p != null);
+				urls = Array.FindAll (urls, u => u != null);
 			}
 			if (hideOnFinish) {
 				gameObject.SetActive (false);

@@ -116,6 +116,14 @@ public class GameTests
         Click("Game/Canvas/Setup/Overs", "Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
         Assert.Matches("^India vs Australia \\((India|Australia) won\\)$", Text("Game/Canvas/Match/text"));
         Assert.True(PlayerData.xpa.GetLastMatchCR() > 0);
+        // Team data that comes in only after the scene has started: the set-up waits for it.
+        TestGame.Fresh();
+        Host.LoadScene("Game");
+        Host.Find("Game/TeamsData").SetActive(false);
+        Host.Wait(0.2f);
+        Host.Find("Game/TeamsData").SetActive(true);
+        Host.Wait(0.2f);
+        Assert.Equal("India vs Australia", Text("Game/Canvas/Match/text"));
 
         Menu();
         Click("Menu/Canvas/Difficulty", "Menu/Canvas/Start");
@@ -212,7 +220,9 @@ public class GameTests
         Host.PressKey(KeyCode.Escape);
         Host.Wait(1f);
         Assert.True(SCAdvertisement.Instance.isReady);
-        Host.WwwMap = "http://crosspromo.local/=" + Path.Combine(Path.GetDirectoryName(Source()), "..", "example", "CrossPromo");
+        string promo = Path.Combine(Path.GetDirectoryName(Source()), "..", "example", "CrossPromo"), list = Path.Combine(Host.DataPath, "list.txt");
+        File.WriteAllText(list, "no comma\n\n\n\n" + File.ReadAllText(Path.Combine(promo, "list.txt")) + "\n\n\n");
+        Host.WwwMap = "http://crosspromo.local/=" + promo + ";http://crosspromo.local/list.txt=" + list;
         Click("Menu/Canvas/Start");
         AdAfterFirstInning.timesFinishedFirstInning = 0;
         AdAfterFirstInning.adsInSession = 0;
@@ -225,6 +235,10 @@ public class GameTests
             Assert.Equal("Game", Host.SceneName);
         }
         Assert.Equal(1, AdAfterFirstInning.adsInSession);
+        // Once its timer has fired (the skip marker), the innings break only goes on.
+        Host.Find("Game/Canvas/Setup/FirstInnings").GetComponent<AdAfterFirstInning>().waitTime = -1000f;
+        Click("Game/Canvas/Setup/FirstInnings");
+        Assert.Equal(first, AdAfterFirstInning.timesFinishedFirstInning);
         WatchAdEarnCredit.matchesTriggerPostGame = 0;
         Click("Game/Canvas/Setup/Play", "Game/Canvas/Setup/Finish");
         Assert.Equal(1, WatchAdEarnCredit.matchesTriggerPostGame);

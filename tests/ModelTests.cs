@@ -55,6 +55,7 @@ public class ModelTests
         PlayerData.xpa.xp.Add(new XPAccumulate(30, "Win", "m1", 15));
         PlayerData.codesUsed_new.Add("CODE");
         PlayerData.squadVersion = 2;
+        PlayerData.squadData = "squad";
         ServerSettings.settings["adv"] = "false";
         SaveLoad.Save();
         PlayerData.SetupNewPlayerSave();
@@ -66,7 +67,7 @@ public class ModelTests
         Assert.Equal(1234, PlayerData.statistics.overallRuns);
         Assert.Equal(30, PlayerData.xpa.GetXP());
         Assert.Equal("CODE", PlayerData.codesUsed_new.Single());
-        Assert.Equal(2, PlayerData.squadVersion);
+        Assert.Equal((2, "squad"), (PlayerData.squadVersion, PlayerData.squadData));
         Assert.Equal("false", ServerSettings.Get("adv"));
 
         // A broken file: kept aside, a new save written, and the dialog shown.
@@ -176,6 +177,9 @@ public class ModelTests
         Assert.True(Download());
         Assert.Equal("false", ServerSettings.Get("adv"));
         Assert.Equal("5", ServerSettings.Get("version"));
+        ServerSettings.settings = new Dictionary<string, string>(); // as from a save that had none
+        Download();
+        Assert.Equal("77", ServerSettings.Get("fmo"));
 
         // A newer version in memory (as from the save) overwrites the stored values instead.
         ServerSettings.settings["version"] = "9";
@@ -220,6 +224,7 @@ public class ModelTests
         b.ScoreRuns(4, referee);
         b.EndBall(false);
         Assert.Equal(52, b.GetScore());
+        Assert.EndsWith(" 52 (9)", b.ToString()); // not out
         Assert.True(referee.batterCelebrate_HalfCentury);
         PlayerStats st = PlayerData.statistics;
         Assert.Equal((1, 9, 2), (st.fifties, st.fastestFifty, st.fastestFiftyCricketer));
