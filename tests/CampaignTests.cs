@@ -77,9 +77,16 @@ public class CampaignTests
         Assert.False(Host.Find(M + "Menu_ChooseTeam/btnContinue").activeSelf);
         Assert.Equal("Sydney Sharks", Host.Find(M + "Menu_ChooseTeam/cardsParent/btnSelectTeamPrototype(Clone)/txtTeamName").GetComponent<Text>().text);
         Click("Menu_ChooseTeam/cardsParent/btnSelectTeamPrototype(Clone)");
+        string file = Path.Combine(Host.DataPath, "SCUU_career001.arx");
+        // The save file held open elsewhere: Continue gives up, and works once it is free.
+        var held = File.Open(file, FileMode.Create, FileAccess.Write, FileShare.None);
+        var click = new System.Threading.Thread(() => Host.Click(M + "Menu_ChooseTeam/btnContinue")) { IsBackground = true };
+        click.Start();
+        Assert.True(click.Join(5000));
+        held.Dispose();
+        Assert.Equal(typeof(Menu_ChooseTeam), Menu);
         Click("Menu_ChooseTeam/btnContinue");
         Assert.Equal(typeof(Menu_Home), Menu);
-        string file = Path.Combine(Host.DataPath, "SCUU_career001.arx");
         Assert.True(File.Exists(file));
         Assert.DoesNotContain("career001", File.ReadAllText(file));
         Assert.Equal(49, CC.Campaign.teamID);

@@ -336,12 +336,26 @@ public class ModelTests
         AS.SaveLoad saves = new AS.SaveLoad();
         Career c = new Career { name = "career001" };
         c.campaign.season = 3;
+        c.AddMoney(300);
+        c.AddXP(40);
         saves.SaveCareer(c);
         string path = Path.Combine(Host.DataPath, "SCUU_career001.arx");
         Assert.DoesNotContain("career001", File.ReadAllText(path));
         saves.LoadAllCareerFiles();
         Career back = saves.LoadLatestCareer();
         Assert.Equal(("career001", 3), (back.name, back.campaign.season));
+        // Money and XP are read back before any look at them.
+        Assert.True(saves.LoadLatestCareer().HasMoney(300));
+        back.AddMoney(5);
+        back.AddXP(2);
+        Assert.Equal((305, 42), (back.GetMoney(), back.GetXP()));
+        // The newer of two saves loads, whichever the folder lists first.
+        saves.SaveCareer(new Career { name = "career000" });
+        File.SetLastWriteTimeUtc(path, System.DateTime.UtcNow.AddDays(-1));
+        saves.LoadAllCareerFiles();
+        Assert.Equal("career000", saves.LoadLatestCareer().name);
+        File.SetLastWriteTimeUtc(path.Replace("001", "000"), System.DateTime.UtcNow.AddDays(-2));
+        Assert.Equal("career001", saves.LoadLatestCareer().name);
 
         // A space in the text (as '+' may come back) still decrypts.
         string clear = Enumerable.Range(0, 99).Select(i => "save" + i).First(t => StringCipher.Encrypt(t, "k").Contains('+'));
@@ -362,9 +376,12 @@ public class ModelTests
         Fresh();
         DCricketer d1 = DCricketer.GetByIndex(1), d2 = DCricketer.GetByIndex(2), d12 = DCricketer.GetByIndex(12), d40 = DCricketer.GetByIndex(40);
         Squad s = new Squad();
-        s.AddDCricketers(new List<DCricketer> { d1, d2 });
+        s.AddDCricketers(new List<DCricketer> { d1 });
+        Assert.Equal(new[] { d1 }, s.GetDCricketers());
+        s.AddDCricketers(new List<DCricketer> { d2 });
         s.AddCards(new List<Card> { new Card { id = 1, type = Card.CardType.Cricketer }, new Card { id = 3, type = Card.CardType.Gold } });
         Assert.Equal(new List<int> { 1, 2 }, s.players);
+        Assert.Equal(new[] { d1, d2 }, s.GetDCricketers());
         Assert.Equal(new List<int> { 1 }, s.bench);
         s.AddPlayerToken(12);
         s.AddPlayerToken(40);

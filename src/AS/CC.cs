@@ -25,13 +25,13 @@ namespace AS
         public static CC Instance;
 
         /// <summary>
-        /// The career is static and outlives scenes, so a second controller made after it is loaded
+        /// The controller outlives scenes, so a second controller, made when a scene loads again,
         /// removes itself.
         /// </summary>
         private void OnEnable()
         {
-            // if a career is already loaded this is a duplicate, otherwise keep it between scenes
-            if (career != null)
+            // if another controller is the instance this is a duplicate, otherwise keep it between scenes
+            if (Instance != this)
             {
                 Destroy(gameObject);
             }

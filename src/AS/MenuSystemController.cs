@@ -267,9 +267,9 @@ namespace AS{
         public void AM_CreateNewCareerComplete(int teamID = 49) {
             bool fileIsLocked = true;
 
-            // Keeps retrying while CreateNewCareer throws IOException; any other exception escapes
-            // the loop.
-            while (fileIsLocked) {
+            // Tries three times while CreateNewCareer throws IOException; then the Save below throws
+            // it, and the team choice stays open to continue again. Any other exception escapes.
+            for (int tries = 0; fileIsLocked && tries < 3; tries++) {
                 try {
                     CC.Instance.CreateNewCareer("career001", teamID);
                     fileIsLocked = false;

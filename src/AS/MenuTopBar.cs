@@ -15,7 +15,8 @@ namespace AS {
         public UI_TeamInfo teamInfo;
 
         /// <summary>
-        /// Handlers attach to static events, so they fire whichever object raises them.
+        /// Handlers attach to static events, so they fire whichever object raises them; they are
+        /// removed when the bar is destroyed.
         /// </summary>
         private void Awake() {
             if (Instance == null) {
@@ -25,6 +26,12 @@ namespace AS {
             Career.OnGoldChecked += UpdateGold;
             Career.OnTicketsChecked += UpdateTickets;
             Campaign.OnSquadChanged += UpdateTeamInfo;
+        }
+
+        private void OnDestroy() {
+            Career.OnGoldChecked -= UpdateGold;
+            Career.OnTicketsChecked -= UpdateTickets;
+            Campaign.OnSquadChanged -= UpdateTeamInfo;
         }
 
         public void Setup(System.Action onClickGold, System.Action onClickTickets) {

@@ -128,10 +128,10 @@ namespace AS
             }
 
             prototypeMatchButton.gameObject.SetActive(false);
-            // GetChild counts the inactive prototype as child 0, so index playableCount picks the
-            // button before the last playable one. Destroy is deferred, so old children may still
-            // be counted in this frame. The 380 offset moves that button in from the left edge.
-            gridMatches.GetComponent<RectTransform>().anchoredPosition = new Vector2(-gridMatches.transform.GetChild(playableCount).GetComponent<RectTransform>().anchoredPosition.x + 380,0);
+            // The new buttons are the last twelve children, after the prototype and the old buttons
+            // whose deferred Destroy has not run yet. The 380 offset moves the last playable one in
+            // from the left edge.
+            gridMatches.GetComponent<RectTransform>().anchoredPosition = new Vector2(-gridMatches.transform.GetChild(gridMatches.transform.childCount - espGridLenght + playableCount).GetComponent<RectTransform>().anchoredPosition.x + 380,0);
         }
 
     }

@@ -120,6 +120,11 @@ namespace AS
             base.Close();
         }
 
+        private void OnDestroy()
+        {
+            Squad.OnSquadChanged -= SquadChanged;
+        }
+
 
         void SquadChanged()
         {

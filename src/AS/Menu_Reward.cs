@@ -30,6 +30,7 @@ namespace AS
             }
 
             btnContinue.gameObject.SetActive(false);
+            rewardsClaimed = 0;
             btnContinue.onClick.RemoveAllListeners();
             btnContinue.onClick.AddListener(() => { Finish(); });
             // The back key does what Continue does, once Continue shows.
@@ -54,9 +55,9 @@ namespace AS
                     // early still keeps them.
                     case Reward.RewardType.Gold:
                         CC.career.AddGold(rewards[i].value);
-                        // A zero-gold reward gets no card, but the zero is still passed to
-                        // AddGold.
-                        if (rewards[i].value == 0) { continue; }
+                        // A zero-gold reward gets no card and counts as claimed at once, but the
+                        // zero is still passed to AddGold.
+                        if (rewards[i].value == 0) { ClaimReward(i); continue; }
 
                         break;
                     case Reward.RewardType.Ticket:

@@ -674,6 +674,8 @@ namespace AS
             PlayFabClientAPI.ExecuteCloudScript(request, result => { 
                 if (result.Error != null) {
                     Debug.LogError(string.Format("{0} -- {1} \n {2}", result.Error, result.Error.Message, result.Error.StackTrace));
+                    // The server settled nothing: the match ends with nothing spent or earned.
+                    if (onComplete != null) onComplete(new MatchResults());
                     return;
                 }
 

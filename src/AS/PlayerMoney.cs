@@ -37,7 +37,7 @@ namespace AS
         /// </summary>
         public void AddMoney(int amount)
         {
-            money += amount;
+            money = GetMoney() + amount;
             SetMoneyData();
         }
 
@@ -46,7 +46,7 @@ namespace AS
         /// </summary>
         public void WithdrawMoney(int amount)
         {
-            money -= amount;
+            money = GetMoney() - amount;
             SetMoneyData();
         }
 
@@ -55,7 +55,7 @@ namespace AS
         /// </summary>
         public bool HasEnoughMoney(int amount = 0)
         {
-           return (money >= amount);
+           return (GetMoney() >= amount);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace AS
         /// </summary>
         public void AddXP(int amount)
         {
-            xp += amount;
+            xp = GetXP() + amount;
             SetXpData();
         }
 
@@ -40,7 +40,7 @@ namespace AS
         /// </summary>
         public bool HasEnoughXP(int amount = 0)
         {
-            return (xp >= amount);
+            return (GetXP() >= amount);
         }
 
         /// <summary>

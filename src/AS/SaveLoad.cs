@@ -24,9 +24,9 @@ namespace AS
             var filesList = new List<string>();
             foreach (var file in files)
             {
-                // The match is case-insensitive and anywhere in the full path, so the "SCUU_"
-                // prefix written by SaveCareerToFile is found here.
-                if (file.ToLower().Contains("scuu"))
+                // The match is case-insensitive and on the file name, so the "SCUU_" prefix
+                // written by SaveCareerToFile is found here.
+                if (Path.GetFileName(file).ToLower().Contains("scuu"))
                 {
                     filesList.Add(file);
                     Debug.LogWarning("\tSave file found: " + file);
@@ -42,7 +42,7 @@ namespace AS
             string[] files = Directory.GetFiles(Application.persistentDataPath);
             foreach (var file in files)
             {
-                if (file.ToLower().Contains("scuu"))
+                if (Path.GetFileName(file).ToLower().Contains("scuu"))
                 {
                     Debug.LogWarning("\tDeleting file: " + file);
                     File.Delete(file);
@@ -55,7 +55,7 @@ namespace AS
             string[] files = Directory.GetFiles(Application.persistentDataPath);
             foreach (var file in files)
             {
-                if (file.ToLower().Contains("scuu"))
+                if (Path.GetFileName(file).ToLower().Contains("scuu"))
                 {
                     Debug.LogWarning("\tDeleting file: " + file);
                     File.Delete(file);
@@ -65,9 +65,9 @@ namespace AS
 
         public Career LoadLatestCareer()
         {
-            // Takes the first entry of saveFiles, so LoadAllCareerFiles must run first, and an
-            // empty list throws here.
-            return LoadCareerFromFile(saveFiles[0]);
+            // Takes the most recently written entry of saveFiles, so LoadAllCareerFiles must run
+            // first, and an empty list throws here.
+            return LoadCareerFromFile(saveFiles.OrderByDescending(f => File.GetLastWriteTimeUtc(f)).First());
         }
 
         public bool SaveCareer(Career c)

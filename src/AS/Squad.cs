@@ -58,6 +58,7 @@ namespace AS {
 		void AddPlayer(int id) {
 			if (!players.Contains(id)) {
 				players.Add (id);
+				cricketers = null;
 			} else {
 				bench.Add (id);
 			}
@@ -139,8 +140,8 @@ namespace AS {
         }
 
 		/// <summary>
-		/// Cached on first call and built from players only, not bench; only SwapPlayerToken clears
-		/// the cache.
+		/// Cached on first call and built from players only, not bench; a player added to players
+		/// and SwapPlayerToken clear the cache.
 		/// </summary>
 		internal List<DCricketer> GetDCricketers() {
 			if (cricketers == null) {

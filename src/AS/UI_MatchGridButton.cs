@@ -29,14 +29,13 @@ namespace AS
 			if (rewards) {
 				rewards.SetActive (true);
 			}
-			// Reward icons are only ever switched on here, so a reused button keeps an icon from a
-			// previous match that had that reward.
+			// Each reward icon shows only when the match gives that reward.
+			rewardGold.SetActive (cm.rewardGold > 0);
 			if (cm.rewardGold > 0) {
-				rewardGold.SetActive (true);
 				goldAmount.text = cm.GetGoldString ();
 			}
+			rewardToken.SetActive (cm.rewardTokensCount > 0);
 			if (cm.rewardTokensCount > 0) {
-				rewardToken.SetActive (true);
 				tokenAmount.text = cm.GetTokenString ();
 			}
 

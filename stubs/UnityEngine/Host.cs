@@ -282,7 +282,7 @@ namespace UnityEngine
             if (!toDestroy.Contains(o)) toDestroy.Add(o);
         }
 
-        /// <summary>Destroys now: OnDisable of enabled scripts, coroutines stopped, the object detached and marked destroyed.</summary>
+        /// <summary>Destroys now: OnDisable of enabled scripts, OnDestroy of awoken ones, coroutines stopped, the object detached and marked destroyed.</summary>
         static void DestroyNow(Object o)
         {
             if (o is null || o.destroyed) return;
@@ -305,6 +305,7 @@ namespace UnityEngine
         {
             if (!(c is MonoBehaviour m)) return;
             if (m.isOn) { m.isOn = false; Call(m, "OnDisable"); }
+            if (m.awoken) Call(m, "OnDestroy");
             Stop(m);
         }
 
