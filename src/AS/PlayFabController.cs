@@ -129,10 +129,10 @@ namespace AS
             PlayFabClientAPI.GetTitleData(request, result => {
                 Debug.Log("Downloaded Title Data");
                 titleData = result.Data;
-                var s = titleData[playerTokenDataKey];
+                var playerTokenData = titleData[playerTokenDataKey];
 
-                SimpleJSON.JSONNode playerDataJson = SimpleJSON.JSON.Parse(s);
-                percentageChanceOfGettingExistingToken = (float)playerDataJson[playerTokenPercentageExistingTokens].AsFloat;
+                SimpleJSON.JSONNode playerDataJson = SimpleJSON.JSON.Parse(playerTokenData);
+                percentageChanceOfGettingExistingToken = playerDataJson[playerTokenPercentageExistingTokens].AsFloat;
                 Debug.Log("% of getting existing players in pack: " + percentageChanceOfGettingExistingToken);
 
             }, OnApiCallError);
@@ -250,10 +250,10 @@ namespace AS
             Debug.Log(string.Format("Inventory retrieved. You have {0} items.", result.Inventory.Count));
 
             int ticketsBalance;
-            result.VirtualCurrency.TryGetValue("TK", out ticketsBalance);
+            result.VirtualCurrency.TryGetValue(TicketsCode, out ticketsBalance);
             
             int goldBalance;
-            result.VirtualCurrency.TryGetValue("GL", out goldBalance);
+            result.VirtualCurrency.TryGetValue(GoldCode, out goldBalance);
 
             int freeGoldPackBalance;
             result.VirtualCurrency.TryGetValue(FreePackCode, out freeGoldPackBalance);
@@ -303,24 +303,24 @@ namespace AS
         }
 
         private static DateTime NextCurrencyFree(string currencyCode, int balance, GetUserInventoryResult result) {
-            DateTime nextCurrencyCode = DateTime.MaxValue;
+            DateTime nextFree = DateTime.MaxValue;
 
-            VirtualCurrencyRechargeTime rData;
-            if (result.VirtualCurrencyRechargeTimes.TryGetValue(currencyCode, out rData))
+            VirtualCurrencyRechargeTime recharge;
+            if (result.VirtualCurrencyRechargeTimes.TryGetValue(currencyCode, out recharge))
             {
-                if (balance < rData.RechargeMax)
+                if (balance < recharge.RechargeMax)
                 {
-                    nextCurrencyCode = System.DateTime.Now.AddSeconds(rData.SecondsToRecharge);
+                    nextFree = System.DateTime.Now.AddSeconds(recharge.SecondsToRecharge);
 
-                    Debug.Log("Next " + currencyCode + " in: " + rData.SecondsToRecharge.ToString("n0") + " seconds");
+                    Debug.Log("Next " + currencyCode + " in: " + recharge.SecondsToRecharge.ToString("n0") + " seconds");
                 }
                 else
                 {
-                    Debug.Log(string.Empty + currencyCode + " FULL: " + balance + "/" + rData.RechargeMax);
+                    Debug.Log(string.Empty + currencyCode + " FULL: " + balance + "/" + recharge.RechargeMax);
                 }
             }
 
-            return nextCurrencyCode;
+            return nextFree;
         }
 
         public static void StartLoadingScreen() {
@@ -335,18 +335,18 @@ namespace AS
             }
         }
 
-        internal static void CalculateSellPrice(DCricketer unlockedCricketer, int tokens, Action<int> onComplete) {
+        internal static void CalculateSellPrice(DCricketer cricketer, int tokens, Action<int> onComplete) {
             Debug.Log("CheckTokenSellPrice...");
             StartLoadingScreen();
 
             if (isDebuggingOffline) {
-                onComplete(unlockedCricketer.GetOvr() * 7 * tokens);
+                onComplete(cricketer.GetOvr() * 7 * tokens);
                 return;
             }
 
             var request = new ExecuteCloudScriptRequest {
                 FunctionName = "CheckTokenSellPrice",     // The name of the PlayFab CloudScript action to invoke
-                FunctionParameter = new { ovr = unlockedCricketer.GetOvr(), tokens = tokens }
+                FunctionParameter = new { ovr = cricketer.GetOvr(), tokens = tokens }
             };
             
                 PlayFabClientAPI.ExecuteCloudScript(request, result => {
@@ -355,10 +355,10 @@ namespace AS
                         return;
                     }
 
-                    var cloudwinretOBJ = PlayFab.Json.JsonWrapper.DeserializeObject<int>(result.FunctionResult.ToString());
+                    var sellPrice = PlayFab.Json.JsonWrapper.DeserializeObject<int>(result.FunctionResult.ToString());
 
                     if (onComplete != null) {
-                        onComplete(cloudwinretOBJ);
+                        onComplete(sellPrice);
                     }
 
 
@@ -366,7 +366,7 @@ namespace AS
                 }, OnApiCallError);
         }
 
-        internal static void SellPlayer(DCricketer unlockedCricketer, int tokens, Action<bool> onComplete) {
+        internal static void SellPlayer(DCricketer cricketer, int tokens, Action<bool> onComplete) {
             Debug.Log("SellPlayerTokens...");
             StartLoadingScreen();
 
@@ -376,12 +376,12 @@ namespace AS
             }
 
 
-            var request2 = new ExecuteCloudScriptRequest {
+            var request = new ExecuteCloudScriptRequest {
                 FunctionName = "SellPlayerTokens",     // The name of the PlayFab CloudScript action to invoke
-                FunctionParameter = new { ovr = unlockedCricketer.GetOvr(), tokens = tokens }
+                FunctionParameter = new { ovr = cricketer.GetOvr(), tokens = tokens }
             };
 
-            PlayFabClientAPI.ExecuteCloudScript(request2, result => {
+            PlayFabClientAPI.ExecuteCloudScript(request, result => {
                 if (result.Error != null) {
                     Debug.LogError(string.Format("{0} -- {1} \n {2}", result.Error, result.Error.Message, result.Error.StackTrace));
                     return;
@@ -390,16 +390,16 @@ namespace AS
                 var clientwrite = new WriteClientPlayerEventRequest {
 
                     EventName = "player_sell_token",
-                    Body = new Dictionary<string, object>() { { "cricketer", unlockedCricketer.index }, { "tokens", tokens } },
+                    Body = new Dictionary<string, object>() { { "cricketer", cricketer.index }, { "tokens", tokens } },
                     Timestamp = DateTime.UtcNow
                 };
 
                 PlayFabClientAPI.WritePlayerEvent(clientwrite, r => { }, OnApiCallError);
 
-                var cloudwinretOBJ = PlayFab.Json.JsonWrapper.DeserializeObject<bool>(result.FunctionResult.ToString());
+                var sold = PlayFab.Json.JsonWrapper.DeserializeObject<bool>(result.FunctionResult.ToString());
 
                 if (onComplete != null) {
-                    onComplete(cloudwinretOBJ);
+                    onComplete(sold);
                 }
 
 
@@ -428,13 +428,13 @@ namespace AS
                     return;
                 }
 
-                var cloudwinretOBJ = PlayFab.Json.JsonWrapper.DeserializeObject<BuyoutCost>(result.FunctionResult.ToString());
+                var buyoutCost = PlayFab.Json.JsonWrapper.DeserializeObject<BuyoutCost>(result.FunctionResult.ToString());
 
                 int cost = 9999;
 
-                if (cloudwinretOBJ != null) {
-                    cost = cloudwinretOBJ.cost;
-                    Debug.Log(string.Format("BUYOUT COST?", cloudwinretOBJ.cost));
+                if (buyoutCost != null) {
+                    cost = buyoutCost.cost;
+                    Debug.Log(string.Format("BUYOUT COST?", buyoutCost.cost));
  
                     GetInventory();
                } else {
@@ -497,21 +497,21 @@ namespace AS
                 return;
             }
             
-            var request2 = new ExecuteCloudScriptRequest {
+            var request = new ExecuteCloudScriptRequest {
                 FunctionName = "BuyoutPlayer",     // The name of the PlayFab CloudScript action to invoke
                 FunctionParameter = new { ovr = cricketer.GetOvr(), tokens = tokensRequired }
             };
 
-            PlayFabClientAPI.ExecuteCloudScript(request2, result => {
+            PlayFabClientAPI.ExecuteCloudScript(request, result => {
                 if (result.Error != null) {
                     Debug.LogError(string.Format("{0} -- {1} \n {2}", result.Error, result.Error.Message, result.Error.StackTrace));
                     return;
                 }
 
-                var cloudwinretOBJ = PlayFab.Json.JsonWrapper.DeserializeObject<BuyoutResult>(result.FunctionResult.ToString());
+                var buyoutResult = PlayFab.Json.JsonWrapper.DeserializeObject<BuyoutResult>(result.FunctionResult.ToString());
 
                 bool bought = false;
-                if (cloudwinretOBJ != null) {
+                if (buyoutResult != null) {
 
                     var clientwrite = new WriteClientPlayerEventRequest {
 
@@ -522,9 +522,9 @@ namespace AS
 
                     PlayFabClientAPI.WritePlayerEvent(clientwrite, r => { }, OnApiCallError);
 
-                    bought = cloudwinretOBJ.bought;
+                    bought = buyoutResult.bought;
 
-                    Debug.Log(string.Format("DID BUYOUT?", cloudwinretOBJ.bought));
+                    Debug.Log(string.Format("DID BUYOUT?", buyoutResult.bought));
 
                     GetInventory();
                    } else {
@@ -595,21 +595,21 @@ namespace AS
                 return;
             }
 
-            var request2 = new ExecuteCloudScriptRequest {
+            var request = new ExecuteCloudScriptRequest {
                 FunctionName = "BuyFreeAgentSecondTry",     // The name of the PlayFab CloudScript action to invoke
                 FunctionParameter = new { tries = tries, pack = pack.ToString() }
             };
 
-            PlayFabClientAPI.ExecuteCloudScript(request2, result => { 
+            PlayFabClientAPI.ExecuteCloudScript(request, result => { 
                 if (result.Error != null) {
                     Debug.LogError(string.Format("{0} -- {1} \n {2}", result.Error, result.Error.Message, result.Error.StackTrace));
                     return;
                 }
 
-                var cloudwinretOBJ = PlayFab.Json.JsonWrapper.DeserializeObject<BuyoutResult>(result.FunctionResult.ToString());
+                var buyoutResult = PlayFab.Json.JsonWrapper.DeserializeObject<BuyoutResult>(result.FunctionResult.ToString());
 
                 bool bought = false;
-                if (cloudwinretOBJ != null) {
+                if (buyoutResult != null) {
 
                     var clientwrite = new WriteClientPlayerEventRequest {
 
@@ -620,9 +620,9 @@ namespace AS
 
                     PlayFabClientAPI.WritePlayerEvent(clientwrite, r => { }, OnApiCallError);
 
-                    bought = cloudwinretOBJ.bought;
+                    bought = buyoutResult.bought;
 
-                    Debug.Log(string.Format("DID BUY SECOND TRY? ", cloudwinretOBJ.bought));
+                    Debug.Log(string.Format("DID BUY SECOND TRY? ", buyoutResult.bought));
 
                     GetInventory();
                 } else {
@@ -680,12 +680,12 @@ namespace AS
                 }
 
                 Debug.Log("MATCH ENERGY REPORT:");
-                var cloudwinretOBJ = PlayFab.Json.JsonWrapper.DeserializeObject<MatchResults>(result.FunctionResult.ToString());
+                var matchResults = PlayFab.Json.JsonWrapper.DeserializeObject<MatchResults>(result.FunctionResult.ToString());
 
-                if (cloudwinretOBJ != null) {
-                    Debug.Log(string.Format("You spent {0} tickets", cloudwinretOBJ.ts));
-                    Debug.Log(string.Format("You earned {0} gold", cloudwinretOBJ.ge));
-                    Debug.Log(string.Format("You earned {0} tokens", cloudwinretOBJ.pte));
+                if (matchResults != null) {
+                    Debug.Log(string.Format("You spent {0} tickets", matchResults.ts));
+                    Debug.Log(string.Format("You earned {0} gold", matchResults.ge));
+                    Debug.Log(string.Format("You earned {0} tokens", matchResults.pte));
 
                     GetInventory();
                 } else {
@@ -693,7 +693,7 @@ namespace AS
                 }
 
                 if (onComplete != null) {
-                    onComplete(cloudwinretOBJ);
+                    onComplete(matchResults);
                 }
 
 

@@ -87,9 +87,9 @@ namespace AS {
             }
         }
 
-		internal void RemovePlayerTokens(DCricketer unlockedCricketer) {
-			if (GetPlayerTokenDict().ContainsKey(unlockedCricketer.index)) {
-				GetPlayerTokenDict().Remove(unlockedCricketer.index);
+		internal void RemovePlayerTokens(DCricketer cricketer) {
+			if (GetPlayerTokenDict().ContainsKey(cricketer.index)) {
+				GetPlayerTokenDict().Remove(cricketer.index);
 			}
 			// Rewrites playerTokens from the dictionary so the removal is stored.
 			UpdateStoredTokens();
