@@ -210,7 +210,7 @@ namespace AS
                     chanceCards[i].Set(cricketerList[i],
                         null,
                         CC.Campaign.squad.GetPlayerTokenDict()[cricketerList[i].index],
-                        3);
+                        Squad.MAXTOKENS);
                 }
                 else
                 {

@@ -194,7 +194,7 @@ namespace AS
                     int tokenIndex = tempTokenKeys[i];
                     btnCard.Set(DCricketer.GetByIndex(tokenIndex), TokenChosenForSwap,
                           CC.Campaign.squad.GetPlayerTokenDict()[tokenIndex],
-                          3);
+                          Squad.MAXTOKENS);
                 }
                 else
                 {

@@ -37,7 +37,7 @@ namespace AS
             {
                 if(i < tokens.Count)
                 {
-                    card.Set(DCricketer.GetByIndex(tokens[i]), OpenTokenSwapPopup, CC.Campaign.squad.GetPlayerTokenDict()[tokens[i]], 3);
+                    card.Set(DCricketer.GetByIndex(tokens[i]), OpenTokenSwapPopup, CC.Campaign.squad.GetPlayerTokenDict()[tokens[i]], Squad.MAXTOKENS);
                 } else
                 {
                     // Cards with no token are cleared so they don't keep an earlier player.

@@ -114,11 +114,11 @@ namespace AS
                     {
                         cards[i].gameObject.SetActive(true);
                         int local_i = i;
-                        // A token the squad already holds gets upgrade value 3 and its current
+                        // A token the squad already holds gets a target of 3 and its current
                         // count from the token dictionary; otherwise both are zero.
-                        int mayUpgrade = (CC.Campaign.squad.ContainsToken(cricketerOptions[i]) ? 3 : 0);
-                        int curMax = (mayUpgrade > 0) ? CC.Campaign.squad.GetPlayerTokenDict()[cricketerOptions[i].index] : 0;
-                        Debug.Log("CUR MAX" + curMax +" : "+ mayUpgrade);
+                        int maxRequired = (CC.Campaign.squad.ContainsToken(cricketerOptions[i]) ? Squad.MAXTOKENS : 0);
+                        int currentTokens = (maxRequired > 0) ? CC.Campaign.squad.GetPlayerTokenDict()[cricketerOptions[i].index] : 0;
+                        Debug.Log("CUR MAX" + currentTokens +" : "+ maxRequired);
 
                         cards[i].Set(cricketerOptions[i], delegate (DCricketer c)
                         {
@@ -143,7 +143,7 @@ namespace AS
                                 UncoverCricketer(local_i);
 
                             }
-                        },curMax, mayUpgrade);
+                        },currentTokens, maxRequired);
 
                         cards[i].SetInteractable(false);
                     }
