@@ -86,11 +86,10 @@ namespace AS
                 }
             }
 
-            int playableCount = 0;
+            int lastPlayableIndex = 0;
 
             // The grid always has twelve matches per season, whatever the campaign holds.
-            int espGridLenght = 12;
-            for (int i = 0; i < espGridLenght; i++)
+            for (int i = 0; i < Campaign.MATCHES; i++)
             {
                 UI_MatchGridButton button = Instantiate(prototypeMatchButton);
                 button.transform.SetParent(prototypeMatchButton.transform.parent);
@@ -119,7 +118,7 @@ namespace AS
                 {
                     // Keeps the highest playable index, so the scroll below centres on the
                     // furthest match that can be played.
-                    playableCount = i;
+                    lastPlayableIndex = i;
 
                     button.onClick.RemoveAllListeners();
                     button.onClick.AddListener(() => { MenuSystemController.Instance.PopupConfirmPlayMatch(cm); });
@@ -131,7 +130,7 @@ namespace AS
             // The new buttons are the last twelve children, after the prototype and the old buttons
             // whose deferred Destroy has not run yet. The 380 offset moves the last playable one in
             // from the left edge.
-            gridMatches.GetComponent<RectTransform>().anchoredPosition = new Vector2(-gridMatches.transform.GetChild(gridMatches.transform.childCount - espGridLenght + playableCount).GetComponent<RectTransform>().anchoredPosition.x + 380,0);
+            gridMatches.GetComponent<RectTransform>().anchoredPosition = new Vector2(-gridMatches.transform.GetChild(gridMatches.transform.childCount - Campaign.MATCHES + lastPlayableIndex).GetComponent<RectTransform>().anchoredPosition.x + 380,0);
         }
 
     }
