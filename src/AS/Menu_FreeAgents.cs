@@ -61,9 +61,9 @@ namespace AS
                     PlayerPackSprite pack = sprPacks[rand];
                     // Copy of i so each button's closure keeps its own slot index instead of the
                     // loop's final value.
-                    int tmp = i;
+                    int slot = i;
                     packs[i].Setup(pack.sprite, () => {
-                        chosenPackIndex = tmp;
+                        chosenPackIndex = slot;
                         OnPackClicked(pack);
                     });
                 }
@@ -279,20 +279,20 @@ namespace AS
         {
             // Looks up the card type by the enum name, so each eFreeAgentPack name must match a
             // PlayerCardType key.
-            DataTypes.PlayerCardType threshold = Data.PlayerCardType[chosenPack.packType.ToString()];
-            packOverallMin = threshold.threshold;
-            packOverallMax = threshold.maxValue;
+            DataTypes.PlayerCardType cardType = Data.PlayerCardType[chosenPack.packType.ToString()];
+            packOverallMin = cardType.threshold;
+            packOverallMax = cardType.maxValue;
 
             //SPECIAL TYPES
-            if ((object)threshold == (object)Data.PlayerCardType.Bronze)
+            if (cardType == Data.PlayerCardType.Bronze)
             {
                 packOverallMax = Data.PlayerCardType.BronzeRare.maxValue;
             }
-            else if ((object)threshold == (object)Data.PlayerCardType.Silver)
+            else if (cardType == Data.PlayerCardType.Silver)
             {
                 packOverallMax = Data.PlayerCardType.SilverRare.maxValue;
             }
-            else if ((object)threshold == (object)Data.PlayerCardType.Gold)
+            else if (cardType == Data.PlayerCardType.Gold)
             {
                 packOverallMax = Data.PlayerCardType.GoldRare.maxValue;
             }

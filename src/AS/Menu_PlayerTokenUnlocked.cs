@@ -49,7 +49,7 @@ namespace AS
             // shows. For example 1 and 3 gives "2 to go!".
             int[] tokenAmounts = CC.Campaign.squad.GetTokenCounts(unlockedCricketer.index);
 
-            card.Set(unlockedCricketer, (DCricketer) =>
+            card.Set(unlockedCricketer, (cricketer) =>
             {
                 card.HideCover();
                 // More than six token kinds is over the limit. The player has to sell the new
@@ -179,9 +179,9 @@ namespace AS
         void LoadPlayerTokens(int ignoreKey = -1)
         {
             List<int> tempTokenKeys = new List<int>();
-            foreach (int num in CC.Campaign.squad.GetPlayerTokenDict().Keys)
+            foreach (int key in CC.Campaign.squad.GetPlayerTokenDict().Keys)
             {
-                if (num != ignoreKey) tempTokenKeys.Add(num);
+                if (key != ignoreKey) tempTokenKeys.Add(key);
             }
             Debug.Log("TOKENS? " + tempTokenKeys.Count);
 

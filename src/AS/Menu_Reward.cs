@@ -78,8 +78,8 @@ namespace AS
                 card.transform.localRotation = Quaternion.identity;
                 // Copied so each card's callback keeps its own index instead of the loop
                 // variable's final value.
-                int local_i = i;
-                card.Set(rewards[i], () => { ClaimReward(local_i); });
+                int index = i;
+                card.Set(rewards[i], () => { ClaimReward(index); });
             }
 
             rewardCardPrototype.gameObject.SetActive(false);

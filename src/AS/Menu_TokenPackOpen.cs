@@ -113,7 +113,7 @@ namespace AS
                     if (cricketerOptions.Count > i)
                     {
                         cards[i].gameObject.SetActive(true);
-                        int local_i = i;
+                        int cardIndex = i;
                         // A token the squad already holds gets a target of 3 and its current
                         // count from the token dictionary; otherwise both are zero.
                         int maxRequired = (CC.Campaign.squad.ContainsToken(cricketerOptions[i]) ? Squad.MAXTOKENS : 0);
@@ -132,7 +132,7 @@ namespace AS
                                     PlayFabController.BuyFreeAgentSecondTry(playerPack.packType, cricketersOpened, delegate (bool result)
                                     {
                                         PlayFabController.CloseLoadingScreen();
-                                        UncoverCricketer(local_i);
+                                        UncoverCricketer(cardIndex);
                                     });
                                 }
                                 else
@@ -140,7 +140,7 @@ namespace AS
                             }
                             else
                             {
-                                UncoverCricketer(local_i);
+                                UncoverCricketer(cardIndex);
 
                             }
                         },currentTokens, maxRequired);
@@ -202,10 +202,10 @@ namespace AS
             });
         }
 
-        void UncoverCricketer(int local_i)
+        void UncoverCricketer(int cardIndex)
         {
             // Each card can be uncovered only once.
-            if (cricketersClicked.Contains(local_i) == false)
+            if (cricketersClicked.Contains(cardIndex) == false)
             {
                 if (cricketersOpened == 0)
                 {
@@ -215,11 +215,11 @@ namespace AS
                     cricketerOptions.Reverse();
                     cricketerOptions = Shuffle(cricketerOptions);
                     DCricketer c = cricketerOptions[0];
-                    cards[local_i].Set(c, null);
-                    cards[local_i].HideCover();
+                    cards[cardIndex].Set(c, null);
+                    cards[cardIndex].HideCover();
                     GotPlayer(c);
                     cricketersOpened++;
-                    cricketersClicked.Add(local_i);
+                    cricketersClicked.Add(cardIndex);
 
                     btnContinue.gameObject.SetActive(true);
 
@@ -237,11 +237,11 @@ namespace AS
                         // Needs more options than cards already opened, or the index runs past the
                         // list.
                         DCricketer c = cricketerOptions[cricketersOpened];
-                        cards[local_i].Set(c, null);
-                        cards[local_i].HideCover();
+                        cards[cardIndex].Set(c, null);
+                        cards[cardIndex].HideCover();
                         GotPlayer(c);
                         cricketersOpened++;
-                        cricketersClicked.Add(local_i);
+                        cricketersClicked.Add(cardIndex);
                         UpdateGoldRequirements();
 
                         CC.career.WithdrawGold(newGoldPrice);
@@ -254,7 +254,7 @@ namespace AS
                 }
 
                 //ghost text buttons after purchase
-                HideGoldPrompt(local_i);
+                HideGoldPrompt(cardIndex);
 
             }
 
