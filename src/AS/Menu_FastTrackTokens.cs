@@ -59,12 +59,10 @@ namespace AS
             btnBuy.onClick.RemoveAllListeners();
             btnBuy.onClick.AddListener(()=> { BuyPlayer(); });
 
-            int sellPrice = 0;
             PlayFabController.CalculateSellPrice(chosenCricketer, tokenData[0], (cost) =>
             {
                 PlayFabController.CloseLoadingScreen();
-                sellPrice = cost;
-                txtSellPrice.text = sellPrice.ToString("n0");
+                txtSellPrice.text = cost.ToString("n0");
             });
 
             btnSell.onClick.RemoveAllListeners();

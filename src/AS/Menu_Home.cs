@@ -151,10 +151,9 @@ namespace AS
 
                 for (int i = 55; i < 93; i++)
                 {
-                    int x = i;
-                    fourGoodBatters = CC.Campaign.CreatePack(11, x,
+                    fourGoodBatters = CC.Campaign.CreatePack(11, i,
                          10, 5, "All", 0, false, false, 4, 0, 0, true);
-                    string msg = "NEED " + x;
+                    string msg = "NEED " + i;
                     foreach (DCricketer c in fourGoodBatters)
                     {
                         msg += "-" + c.GetOvr();

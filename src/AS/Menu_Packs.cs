@@ -27,29 +27,26 @@ namespace AS
             animCelebrate.gameObject.SetActive(false);
 
             //FREE PACK
-            DateTime timeLastFree = CC.career.GetNextFreePackTime();
+            DateTime nextFreeTime = CC.career.GetNextFreePackTime();
 
             //PREMIUM PACK
-            DateTime timeLastPremium = CC.career.GetNextPremiumPackTime();
+            DateTime nextPremiumTime = CC.career.GetNextPremiumPackTime();
 
             //ADS PACK
-            DateTime timeLastAds = CC.career.GetNextAdGoldPackTime();
+            DateTime nextAdsTime = CC.career.GetNextAdGoldPackTime();
 
-            Action openAdPack = OpenAdsGoldPack;
             // The third argument is true only for the ad-funded pack.
             btnPackAds.Setup(CC.career.GetAdsGoldPackAmount(),
-                timeLastAds,
-               true, openAdPack);
+                nextAdsTime,
+               true, OpenAdsGoldPack);
 
-            Action openFreePack = OpenFreeGoldPack;
             btnPackFree.Setup(CC.career.GetFreeGoldPackAmount(),
-                timeLastFree,
-               false, openFreePack);
+                nextFreeTime,
+               false, OpenFreeGoldPack);
 
-            Action openPremiumPack = OpenPremiumGoldPack;
             btnPackPremium.Setup(CC.career.GetPremiumGoldPackAmount(),
-                timeLastPremium,
-                false, openPremiumPack);
+                nextPremiumTime,
+                false, OpenPremiumGoldPack);
 
             base.Focus();
         }

@@ -87,13 +87,11 @@ namespace AS
 
             panelDecision.gameObject.SetActive(false);
 
-            int sellPrice = 0;
             // Price comes from the server asynchronously, so the label stays empty until the
             // callback runs.
             PlayFabController.CalculateSellPrice(unlockedCricketer, tokenAmounts[0], (cost) => {
                 PlayFabController.CloseLoadingScreen();
-                sellPrice = cost;
-                txtSellPrice.text = sellPrice.ToString("n0");
+                txtSellPrice.text = cost.ToString("n0");
             });
 
             btnDecisionSell.onClick.RemoveAllListeners();

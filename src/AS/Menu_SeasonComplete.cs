@@ -34,8 +34,7 @@ namespace AS
 
             // From(true) makes the 200 relative, so the button slides in from 200 units to the
             // right after a 5.5 s delay.
-            Tweener DoMove = btnContinue.transform.DOLocalMoveX(200, 1f).From(true).SetEase(Ease.InOutCubic); 
-            Tweener delayed = DoMove.SetDelay(5.5f);
+            btnContinue.transform.DOLocalMoveX(200, 1f).From(true).SetEase(Ease.InOutCubic).SetDelay(5.5f);
         }
     }
 }
