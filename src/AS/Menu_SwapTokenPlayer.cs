@@ -144,16 +144,16 @@ namespace AS
             // Positive diffs get a "+" and a zero diff shows nothing, e.g. 3 shows "+3", -2 shows
             // "-2", 0 shows an empty label.
             txtOvrDiff.text = (diff > 0 ? "+" : string.Empty) + (diff != 0 ? diff + string.Empty : string.Empty);
-            TweenT(txtOvrDiff.transform, ref twnOvr, diff);
+            TweenLabel(txtOvrDiff.transform, ref twnOvr, diff);
 
             diff = duplicate.info.GetBatOvr() - startingBatOvr;
             txtOvrBatDiff.text = (diff > 0 ? "+" : string.Empty) + (diff != 0 ? diff + string.Empty : string.Empty);
             // The 0.03 s and 0.06 s delays stagger the bat and bowl labels after the overall one.
-            TweenT(txtOvrBatDiff.transform, ref twnOvrBat, diff, 0.03f);
+            TweenLabel(txtOvrBatDiff.transform, ref twnOvrBat, diff, 0.03f);
 
             diff = duplicate.info.GetBowlOvr() - startingBowlOvr;
             txtOvrBowlDiff.text = (diff > 0 ? "+" : string.Empty) + (diff != 0 ? diff + string.Empty : string.Empty);
-            TweenT(txtOvrBowlDiff.transform, ref twnOvrBowl, diff, 0.06f);
+            TweenLabel(txtOvrBowlDiff.transform, ref twnOvrBowl, diff, 0.06f);
         }
 
         /// <summary>
@@ -161,15 +161,15 @@ namespace AS
         /// Completing the running tween first puts the label back at rest, so From() animates
         /// toward its real position.
         /// </summary>
-        void TweenT(Transform tt, ref Tweener t, int change, float delay = 0)
+        void TweenLabel(Transform label, ref Tweener tween, int change, float delay = 0)
         {
             if (change != 0)
             {
                 Vector3 pos = Vector3.up * -10;
-                if (t != null)
-                    t.Complete();
+                if (tween != null)
+                    tween.Complete();
                 
-                t = tt.DOMove(pos, 0.6f).From().SetEase(Ease.InOutCirc).SetDelay(delay);
+                tween = label.DOMove(pos, 0.6f).From().SetEase(Ease.InOutCirc).SetDelay(delay);
             }
         }
 
