@@ -145,7 +145,7 @@ namespace AS
             }
             else
             {
-                this.campaign = new Campaign(); ;
+                this.campaign = new Campaign();
             }
         }
         /// <summary>
@@ -200,9 +200,9 @@ namespace AS
         /// Reads the gold prices of the two ticket bundles from the given store, replacing the
         /// default prices of 19 and 99.
         /// </summary>
-        private void LoadedTicketStoreData(PlayFabController.StorePackData obj)
+        private void LoadedTicketStoreData(PlayFabController.StorePackData store)
         {
-            string storeID = obj.id;
+            string storeID = store.id;
 
             // cheap ticket price in gold
             cheapPackPrice = PlayFabController.GetStoreItemPrice("ticketBundleCheap", "GL", storeID);
@@ -215,9 +215,9 @@ namespace AS
         /// Rebuilds the free agent pack price table from the given store, so every pack listed
         /// below has a current gold price.
         /// </summary>
-        private void LoadedFreeAgentPackStoreData(PlayFabController.StorePackData obj)
+        private void LoadedFreeAgentPackStoreData(PlayFabController.StorePackData store)
         {
-            string storeID = obj.id;
+            string storeID = store.id;
 
             // A fresh dictionary is made on each load, so a pack dropped from the list below
             // leaves no stale price behind.
@@ -455,10 +455,10 @@ namespace AS
             return xpData.GetXP();
         }
 
-        public void AddXP(int v)
+        public void AddXP(int amount)
         {
             CheckXPExists();
-            xpData.AddXP(v);
+            xpData.AddXP(amount);
         }
 
         private void CheckXPExists()

@@ -169,10 +169,10 @@ namespace AS{
             }
         }
 
-        public void AM_StartNewMatch(CampaignMatch md)
+        public void AM_StartNewMatch(CampaignMatch cm)
         {
             // Targets 4 above the opponent overall, so 70 gives 74.
-            AM_StartNewMatch(md.opponentOverall + 4, md.overrideOvers, -1, md.overrideDifficulty);
+            AM_StartNewMatch(cm.opponentOverall + 4, cm.overrideOvers, -1, cm.overrideDifficulty);
         }
 
         internal void AM_StartNewMatch(int targetOvr = 75, int overrideOvers = 5, int overrideOpponent = -1, string overrideDifficulty = null) {
@@ -198,9 +198,9 @@ namespace AS{
 		public void AfterMatchComplete(Match match) {
 
 			// Only a Chasing outcome counts as a win.
-			bool outcome = (match.outcome == Match.MatchOutcome.Chasing);
+			bool didWin = (match.outcome == Match.MatchOutcome.Chasing);
 
-			MatchComplete (match, outcome);
+			MatchComplete (match, didWin);
 			Debug.Log ("Last match: " + match.outcome.ToString ());
 		}
 
