@@ -49,7 +49,7 @@ namespace AS
             // shows. For example 1 and 3 gives "2 to go!".
             int[] tokenAmounts = CC.Campaign.squad.GetTokenCounts(unlockedCricketer.index);
 
-            card.Set(unlockedCricketer, (DCricketer) =>
+            card.Set(unlockedCricketer, (cricketer) =>
             {
                 card.HideCover();
                 // More than six token kinds is over the limit. The player has to sell the new
@@ -87,13 +87,11 @@ namespace AS
 
             panelDecision.gameObject.SetActive(false);
 
-            int sellPrice = 0;
             // Price comes from the server asynchronously, so the label stays empty until the
             // callback runs.
             PlayFabController.CalculateSellPrice(unlockedCricketer, tokenAmounts[0], (cost) => {
                 PlayFabController.CloseLoadingScreen();
-                sellPrice = cost;
-                txtSellPrice.text = sellPrice.ToString("n0");
+                txtSellPrice.text = cost.ToString("n0");
             });
 
             btnDecisionSell.onClick.RemoveAllListeners();
@@ -179,9 +177,9 @@ namespace AS
         void LoadPlayerTokens(int ignoreKey = -1)
         {
             List<int> tempTokenKeys = new List<int>();
-            foreach (int num in CC.Campaign.squad.GetPlayerTokenDict().Keys)
+            foreach (int key in CC.Campaign.squad.GetPlayerTokenDict().Keys)
             {
-                if (num != ignoreKey) tempTokenKeys.Add(num);
+                if (key != ignoreKey) tempTokenKeys.Add(key);
             }
             Debug.Log("TOKENS? " + tempTokenKeys.Count);
 
@@ -194,7 +192,7 @@ namespace AS
                     int tokenIndex = tempTokenKeys[i];
                     btnCard.Set(DCricketer.GetByIndex(tokenIndex), TokenChosenForSwap,
                           CC.Campaign.squad.GetPlayerTokenDict()[tokenIndex],
-                          3);
+                          Squad.MAXTOKENS);
                 }
                 else
                 {
