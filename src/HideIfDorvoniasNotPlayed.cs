@@ -4,19 +4,18 @@ public class HideIfDorvoniasNotPlayed : MonoBehaviour
 {
 	private void Start()
 	{
-		bool flag = false;
+		bool saveFound = false;
 		string[] files = System.IO.Directory.GetFiles(Application.persistentDataPath);
-		string[] array = files;
-		foreach (string text in array)
+		foreach (string file in files)
 		{
 			// Substring test covers the whole path, not only the file name.
-			if (text.Contains("arx"))
+			if (file.Contains("arx"))
 			{
-				flag = true;
+				saveFound = true;
 				break;
 			}
 		}
 		// No matching file, including an empty folder, hides this object.
-		base.gameObject.SetActive(flag);
+		base.gameObject.SetActive(saveFound);
 	}
 }

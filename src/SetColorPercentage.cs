@@ -21,8 +21,7 @@ public class SetColorPercentage : MonoBehaviour {
 		if(wait == 0)
 		{
 			Color c = Color.grey;
-			string s = txt.text;
-			s = txt.text.TrimEnd("%"[0]);
+			string s = txt.text.TrimEnd("%"[0]);
 			int percent = int.Parse(s);
 			if(percent > 90)	c = new Color(0.05f, 0.5f, 0.05f);
 			else if(percent > 85)	c = (Color.green + Color.yellow) * 0.55f;

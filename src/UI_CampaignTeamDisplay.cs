@@ -9,13 +9,13 @@ public class UI_CampaignTeamDisplay : MonoBehaviour
 	public UnityEngine.UI.Text txtOvrBowl;
 	public UnityEngine.UI.Image sprLogo;
 
-	public Team mmm;
+	public Team displayedTeam;
 
 	public void Set (AS.Campaign campaign)
 	{
 		var team = campaign.GetTeam ();
-		// Set before the null check, so mmm becomes null when the campaign has no team.
-		mmm = team;
+		// Set before the null check, so displayedTeam becomes null when the campaign has no team.
+		displayedTeam = team;
 		if (team != null) {
 			if (txtName) {
 				txtName.text = team.info.name;
