@@ -48,16 +48,16 @@ public class AdAfterFirstInning : MonoBehaviour
         timesFinishedFirstInning++;
         if (SCAdvertisement.Instance != null && !PlayerData.hasDisabledAds)
         {
-            int modulo = ServerSettings.GetIntOne("admodulo");
+            int modulo = ServerSettings.GetIntOne(ServerSettings.ADMODULUS);
             // Guards the modulo below against division by zero.
             if(modulo == 0)
 				modulo = 2;
 			bool triggerForModulo = (timesFinishedFirstInning % modulo == 0 && (timesFinishedFirstInning >= modulo));                                                              
 			// Both rules must hold: with modulo 2 and "ibfa" at 4, the first ad comes on the 6th
 			// innings.
-			bool triggerForMinInnings = (timesFinishedFirstInning > ServerSettings.GetInt("ibfa"));
+			bool triggerForMinInnings = (timesFinishedFirstInning > ServerSettings.GetInt(ServerSettings.INNINGSBEFOREFIRSTAD));
             Debug.Log(new object[]{"ADMOD: "+timesFinishedFirstInning+"%"+modulo+": "+triggerForModulo});
-			Debug.Log(new object[]{"ADINNS: "+timesFinishedFirstInning +">"+ ServerSettings.GetInt("ibfa")+": "+triggerForMinInnings});
+			Debug.Log(new object[]{"ADINNS: "+timesFinishedFirstInning +">"+ ServerSettings.GetInt(ServerSettings.INNINGSBEFOREFIRSTAD)+": "+triggerForMinInnings});
 			if(triggerForModulo && triggerForMinInnings)
             {
                 Debug.Log(new object[]{"Can run ad"});

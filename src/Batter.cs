@@ -276,7 +276,7 @@ public class Batter : CricketPlayer
 
                 // The threshold is read from server settings. It is checked on every scoring call,
                 // so one innings can report several times.
-                if ( GetScore() > ServerSettings.GetInt("wt20hsthre")) {
+                if ( GetScore() > ServerSettings.GetInt(ServerSettings.BATTERHIGHSCORETHRESHOLD)) {
                     // The leaderboard tag joins cricketer id, balls, team id, fours, sixes and
                     // difficulty with dashes.
                     PlayGamesPlatform.Instance.ReportScore(GetScore(), GPGStr.leaderboard_WorldT20Batters, GetCricketer().id + "-" + (ballsFaced + 1) + "-" + MatchData.match.GetInning().teamBatting.ID + "-" + fours + "-" + sixes + "-" + MatchData.match.difficulty.ToString(), delegate (bool success) { });
@@ -296,7 +296,7 @@ public class Batter : CricketPlayer
                 }
             }
 
-            if (GetScore() > ServerSettings.GetInt("wt20hsthre")) {
+            if (GetScore() > ServerSettings.GetInt(ServerSettings.BATTERHIGHSCORETHRESHOLD)) {
                 PlayGamesPlatform.Instance.ReportScore(GetScore(), GPGStr.leaderboard_IPL2016Batters, GetCricketer().id + "-" + (ballsFaced + 1) + "-" + MatchData.match.GetInning().teamBatting.ID + "-" + fours + "-" + sixes + "-" + MatchData.match.difficulty.ToString(), delegate (bool success) { });
             }
         }

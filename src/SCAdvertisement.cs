@@ -183,7 +183,7 @@ public class SCAdvertisement : MonoBehaviour
         Debug.Log("ShowInterstitial");
 
         bool order_priority_flymob = true;
-        if (ServerSettings.Get("fmp") != "true") order_priority_flymob = false;
+        if (ServerSettings.Get(ServerSettings.FLYMOBPRIORITY) != "true") order_priority_flymob = false;
 
         if (order_priority_flymob)
         {

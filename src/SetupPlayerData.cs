@@ -46,7 +46,7 @@ public class SetupPlayerData : MonoBehaviour
         // Saves again once server settings have arrived.
         SaveLoad.Save();
 
-        if (ServerSettings.Get("plak") == "true")
+        if (ServerSettings.Get(ServerSettings.PLAKC) == "true")
         {
             plakcSetup = new PlakSetupData();
             plakcSetup.Setup();
@@ -60,10 +60,10 @@ public class SetupPlayerData : MonoBehaviour
             if (ads == null) ads = new SCAdvertisement();
             // Ad keys come from server settings, so ads start only after that download.
             ads.Initialize(
-                ServerSettings.Get("fybe"), //FyberKey
-                ServerSettings.Get("supsoni"),//SupersonicKey
-                ServerSettings.Get("admo"),//AdMobID
-                ServerSettings.GetInt("fmo"), //FormobileID
+                ServerSettings.Get(ServerSettings.FYBER), //FyberKey
+                ServerSettings.Get(ServerSettings.SUPERSONIC),//SupersonicKey
+                ServerSettings.Get(ServerSettings.ADMOB),//AdMobID
+                ServerSettings.GetInt(ServerSettings.FLYMOB), //FormobileID
                 PlayerData.__IS_DEBUG
                 );
         }

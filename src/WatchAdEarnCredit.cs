@@ -43,7 +43,7 @@ public class WatchAdEarnCredit : MonoBehaviour
             {
                 int crAmount = PlayerData.xpa.GetLastMatchCR();
                 // Shows only the extra credit: with cdl 2 and 40 CR last match, 80 - 40 = +40 CR.
-                crValueText.text = "+" + ((crAmount*ServerSettings.GetInt("cdl")) - crAmount)+" CR";
+                crValueText.text = "+" + ((crAmount*ServerSettings.GetInt(ServerSettings.COINSMULTIPLIER)) - crAmount)+" CR";
             }
         }
     }
@@ -64,7 +64,7 @@ public class WatchAdEarnCredit : MonoBehaviour
         if (SCAdvertisement.Instance != null && SCAdvertisement.Instance.isRewardVideoReady())
         {
             int crAmount = PlayerData.xpa.GetLastMatchCR();
-            lastAdReward = (crAmount * ServerSettings.GetInt("cdl")) - crAmount;
+            lastAdReward = (crAmount * ServerSettings.GetInt(ServerSettings.COINSMULTIPLIER)) - crAmount;
 
             SCAdvertisement.Instance.ShowRewardVideo(DoubleCR);
         
@@ -81,7 +81,7 @@ public class WatchAdEarnCredit : MonoBehaviour
             {
                // The counter starts at 0, so the first call shows an ad; with afm 3, calls 0, 3
                // and 6 show one.
-               if (matchesTriggerPostGame % ServerSettings.GetIntOne("afm") == 0)
+               if (matchesTriggerPostGame % ServerSettings.GetIntOne(ServerSettings.ADSAFTERMATCHMODULO) == 0)
                 {
                     Debug.Log("ADS Show ad after game");
                     SCAdvertisement.Instance.ShowInterstitial();

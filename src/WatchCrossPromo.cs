@@ -17,7 +17,7 @@ public class WatchCrossPromo : MonoBehaviour {
 		gameObject.SetActive (true);
 		// Shows on every crosspromomod-th trigger, shifted by crosspromooff. With mod 3 and offset
 		// 1, that is counts 2, 5 and 8.
-		if ((WatchAdEarnCredit.matchesTriggerPostGame + ServerSettings.GetInt("crosspromooff")) % ServerSettings.GetIntOne("crosspromomod") == 0 && imagePaths != null  && imagePaths.Length > 0 && urls.Length > 0) {
+		if ((WatchAdEarnCredit.matchesTriggerPostGame + ServerSettings.GetInt(ServerSettings.CROSSPROMOMODULOOFFSET)) % ServerSettings.GetIntOne(ServerSettings.CROSSPROMOMODULO) == 0 && imagePaths != null  && imagePaths.Length > 0 && urls.Length > 0) {
 			// The int overload excludes the max, so every index is reachable.
 			int imageIndex = UnityEngine.Random.Range (0, imagePaths.Length);
 			StartCoroutine (DownloadImageURL (imagePaths [imageIndex]));
