@@ -131,7 +131,7 @@ public class DCricketer
                 }
             }
             if (match)
-                l.Add((DCricketer)Data.Cricketer[i]);
+                l.Add(Data.Cricketer[i]);
         }
         return l;
     }
@@ -205,12 +205,12 @@ public class DCricketer
     /// Searches by the index field, not by position in the roster, and returns null when no player
     /// has it.
     /// </summary>
-    public static DCricketer GetByIndex(int id)
+    public static DCricketer GetByIndex(int index)
     {
         for (int i = 0; i < Data.Cricketer.Length; i++)
         {
             var c = Data.Cricketer[i];
-            if (c.index == id)
+            if (c.index == index)
                 return c;
         }
         return null;

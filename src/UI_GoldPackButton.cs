@@ -11,8 +11,8 @@ public class UI_GoldPackButton : Button
     public Text txtGoldAmount;
     public Text txtWhenHow;
 
-    DateTime dt;
-    int gg;
+    DateTime unlockTime;
+    int goldAmount;
     Action onPurchased;
 
     /// <summary>
@@ -21,8 +21,8 @@ public class UI_GoldPackButton : Button
     /// </summary>
     public virtual void Setup(int gold, DateTime timeWhenUnlock, bool isAdEnabled,Action onPurchased)
     {
-        this.dt = timeWhenUnlock;
-        this.gg = gold;
+        this.unlockTime = timeWhenUnlock;
+        this.goldAmount = gold;
 
         if (txtGoldAmount != null)
             txtGoldAmount.text = gold.ToString("n0");
@@ -89,9 +89,9 @@ public class UI_GoldPackButton : Button
     {
         // Once the time passes, this runs every frame; clearing listeners first keeps a single
         // claim action.
-        if (dt != DateTime.MaxValue)
+        if (unlockTime != DateTime.MaxValue)
         {
-            TimeSpan ts = dt.Subtract(DateTime.Now);
+            TimeSpan ts = unlockTime.Subtract(DateTime.Now);
             if (ts.TotalSeconds > 0)
             {
                 if (txtWhenHow)

@@ -79,37 +79,36 @@ public class UI_WorldT20BatterStats : MonoBehaviour {
 		if (playerScore != null) {
 			string metaData = playerScore.metaData;
 			int value = (int)playerScore.value;
-			// The metadata reads "ordinal-runs-id[-difficulty[-theirTeam]]". With fewer than three
+			// The metadata reads "ordinal-balls-teamId[-difficulty[-theirTeam]]". With fewer than three
 			// fields, nothing is shown.
 			string[] splits = metaData.Split ("-" [0]);
 			string ordinal = splits [0];
-			string runs = splits.Length > 1 ? splits [1] : string.Empty;
+			string balls = splits.Length > 1 ? splits [1] : string.Empty;
 
-			string id = "1";
+			string teamId = "1";
 			if (splits.Length > 2) {
-				id = splits [2];
-				int intruns = 0;
-				int.TryParse (runs, out intruns);
+				teamId = splits [2];
+				int intBalls = 0;
+				int.TryParse (balls, out intBalls);
 				int intordinal = 1;
 				int.TryParse (ordinal, out intordinal);
-				int intId = 1;
-				int.TryParse (id, out intId);
+				int intTeamId = 1;
+				int.TryParse (teamId, out intTeamId);
 				Match.DifficultyMode difficulty = Match.DifficultyMode.Legend;
 				if (splits.Length > 3) {
 					// Enum.Parse throws if the name isn't a DifficultyMode member.
 					difficulty = (Match.DifficultyMode)System.Enum.Parse (typeof(Match.DifficultyMode), splits [3]);
 				}
 				// With no fifth field, the opposing team defaults to the player's own team ID.
-				int theirTeam = intId;
+				int theirTeam = intTeamId;
 				if (splits.Length > 4) {
 					int.TryParse (splits [4], out theirTeam);
 				}
 				
 				Cricketer cricketer = DownloadTeamsData.MakeCricketer (intordinal);
-				// The score value is passed as runs, and the metadata runs field is passed as
-				// balls.
+				// The score value is passed as runs, and the metadata balls field as balls.
 				if (cricketer != null)
-				SetValues (userName, cricketer, value, intruns, intId, difficulty, theirTeam);
+				SetValues (userName, cricketer, value, intBalls, intTeamId, difficulty, theirTeam);
 
 			}
 			else {
