@@ -138,14 +138,8 @@ public class SetMatchDifficulty : MonoBehaviour {
             case 1: d = Match.DifficultyMode.Professional; break;
             case 2: d = Match.DifficultyMode.Legend; break;
         }
-        try
-        {
-            PlayerPrefs.SetInt("nextmatchdifficulty", (int)d);
-            MatchData.match.difficulty = d;
-        }
-        finally
-        {
-        }
+        PlayerPrefs.SetInt("nextmatchdifficulty", (int)d);
+        MatchData.match.difficulty = d;
         Display();
     }
 }

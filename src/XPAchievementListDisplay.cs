@@ -113,21 +113,21 @@ public class XPAchievementListDisplay : MonoBehaviour
                 // colours.
                 if (PlayerData.xpa.xp[i].amount > 500)
                 {
-                    newText.GetComponentInParent<Image>().color = new Color32(150 + 4, 140 - (1 * 9), 50 + 5, 255);
-                    newText.GetComponentsInChildren<Text>()[0].color = new Color32(200 + 11, 170 - (1 * 20), 0 + 0, 255);
-                    newText.GetComponentsInChildren<Text>()[1].color = new Color32(210 + 11, 185 - (1 * 25), 0 + 0, 255);
+                    newText.GetComponentInParent<Image>().color = new Color32(154, 131, 55, 255);
+                    newText.GetComponentsInChildren<Text>()[0].color = new Color32(211, 150, 0, 255);
+                    newText.GetComponentsInChildren<Text>()[1].color = new Color32(221, 160, 0, 255);
                 }
                 else if (PlayerData.xpa.xp[i].amount > 250)
                 {
-                    newText.GetComponentInParent<Image>().color = new Color32(100 + 26, 100 + 26, 100 + 26, 255);
-                    newText.GetComponentsInChildren<Text>()[0].color = new Color32(150 + 28, 150 + 28, 150 + 28, 255);
-                    newText.GetComponentsInChildren<Text>()[1].color = new Color32(200 + 18, 200 + 18, 200 + 18, 255);
+                    newText.GetComponentInParent<Image>().color = new Color32(126, 126, 126, 255);
+                    newText.GetComponentsInChildren<Text>()[0].color = new Color32(178, 178, 178, 255);
+                    newText.GetComponentsInChildren<Text>()[1].color = new Color32(218, 218, 218, 255);
                 }
                 else if (PlayerData.xpa.xp[i].amount > 100)
                 {
-                    newText.GetComponentInParent<Image>().color = new Color32(150 + 11, 130 - 13, 100 + (-3), 255);
-                    newText.GetComponentsInChildren<Text>()[0].color = new Color32(100 - 1, 100 - 49, 20 + 4, 255);
-                    newText.GetComponentsInChildren<Text>()[1].color = new Color32(100 - 1, 100 - 49, 20 + 4, 255);
+                    newText.GetComponentInParent<Image>().color = new Color32(161, 117, 97, 255);
+                    newText.GetComponentsInChildren<Text>()[0].color = new Color32(99, 51, 24, 255);
+                    newText.GetComponentsInChildren<Text>()[1].color = new Color32(99, 51, 24, 255);
                 }
                 #endregion
 
