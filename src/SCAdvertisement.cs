@@ -94,16 +94,16 @@ public class SCAdvertisement : MonoBehaviour
 
     void OnEnable()
     {
-        AdMobPlugin.AdClosed += (Action)(() => { Debug.Log("AdClosed"); });
-        AdMobPlugin.AdFailedToLoad += (Action)(() => { Debug.Log("AdFailedToLoad"); });
-        AdMobPlugin.AdLeftApplication += (Action)(() => { Debug.Log("AdLeftApplication"); });
-        AdMobPlugin.AdOpened += (Action)(() => { Debug.Log("AdOpened"); });
-        AdMobPlugin.InterstitialClosed += (Action)(() => { Debug.Log("InterstitialClosed"); });
-        AdMobPlugin.InterstitialFailedToLoad += (Action)(() => { Debug.Log("InterstitialFailedToLoad"); });
-        AdMobPlugin.InterstitialLeftApplication += (Action)(() => { Debug.Log("InterstitialLeftApplication"); });
-        AdMobPlugin.InterstitialOpened += (Action)(() => { Debug.Log("InterstitialOpened"); });
-        AdMobPlugin.AdLoaded += (Action)(() => { Debug.Log(".AdMobPlugin.AdLoaded"); });
-        AdMobPlugin.InterstitialLoaded += (Action)(() => { Debug.Log("AdMobPlugin.InterstitialLoaded"); });
+        AdMobPlugin.AdClosed += () => { Debug.Log("AdClosed"); };
+        AdMobPlugin.AdFailedToLoad += () => { Debug.Log("AdFailedToLoad"); };
+        AdMobPlugin.AdLeftApplication += () => { Debug.Log("AdLeftApplication"); };
+        AdMobPlugin.AdOpened += () => { Debug.Log("AdOpened"); };
+        AdMobPlugin.InterstitialClosed += () => { Debug.Log("InterstitialClosed"); };
+        AdMobPlugin.InterstitialFailedToLoad += () => { Debug.Log("InterstitialFailedToLoad"); };
+        AdMobPlugin.InterstitialLeftApplication += () => { Debug.Log("InterstitialLeftApplication"); };
+        AdMobPlugin.InterstitialOpened += () => { Debug.Log("InterstitialOpened"); };
+        AdMobPlugin.AdLoaded += () => { Debug.Log(".AdMobPlugin.AdLoaded"); };
+        AdMobPlugin.InterstitialLoaded += () => { Debug.Log("AdMobPlugin.InterstitialLoaded"); };
 
         SupersonicEvents.onRewardedVideoInitSuccessEvent 	+= RewardedVideoInitSuccessEvent;
         SupersonicEvents.onRewardedVideoInitFailEvent  		+= RewardedVideoInitFailEvent;
